@@ -1,0 +1,200 @@
+using UnityEngine;
+
+/// <summary>
+/// Homes on AiSpawnerManager.CloseTrans as read in Start; without a target it flies straight.
+/// </summary>
+[System.Serializable]
+public class BulletSeekerBall : MonoBehaviour
+{
+  	public float mDamage;
+	public float mSpeed = 15.0f;
+	public float mLifeTime = 1.5f;
+	public float mForce = 5.0f;
+	public float mRadius = 1.0f;
+	public LayerMask mIgnoreLayers;
+	public GameObject mExplosionPrefab;
+	public float mStopMoveTime;
+	public float mSubMoveSpeed;
+	public float mSubMoveTime;
+	public float mSubHpValue;
+	public float mSubHpTime;
+	public float mPercentHit;
+	
+	private Vector3 dir;
+	private float spawnTime;
+	private Transform tr;
+	
+	private float distance = 0;
+	private float disoftime;
+	
+	private Transform SeekerTrans;
+	
+	//use this for initialization
+	public virtual void OnEnable()
+	{
+		tr = transform;
+		dir = transform.forward;
+		spawnTime = Time.time;
+	}
+	
+	//use this for start
+	public	virtual void Start()
+	{
+		Bullet mBullet = GetComponent<Bullet>();
+		if(mBullet != null)
+		{
+			mDamage += mBullet.mDamage;
+			distance = mBullet.mDistance;
+		}
+		
+		// The target is fixed here; a later change of CloseTrans is not followed.
+		SeekerTrans = AiSpawnerManager.CloseTrans;
+	}
+	
+	public virtual void Bomb(Vector3 point)
+	{
+		Collider[] cardArr = Physics.OverlapSphere(point, mRadius, ~mIgnoreLayers.value);
+		
+		foreach (Collider c in cardArr)
+		{
+			if(c.isTrigger || c.gameObject == GameCtrl.Player)
+			{
+				continue;
+			}
+			
+			Health health = c.GetComponent<Health>();
+			if(health)
+				health.OnDamage(mDamage, -tr.forward);
+			
+			if(mStopMoveTime>0)
+			{
+				DebuffDontMove debuffStopMove = c.GetComponent<DebuffDontMove>();
+				if(debuffStopMove)
+				{
+					float temp = Random.Range(0, 1.0f);
+					if(temp < mPercentHit)
+					{
+						debuffStopMove.StopTime = mStopMoveTime;
+						debuffStopMove.enabled = true;
+					}
+				}
+			}
+			else if(mSubMoveTime>0)
+			{
+				DebuffSlowMove debuffSubMove = c.GetComponent<DebuffSlowMove>();
+
+				if(debuffSubMove)
+				{
+					float temp = Random.Range(0, 1.0f);
+					if(temp < mPercentHit)
+					{
+						debuffSubMove.StopTime = mSubMoveTime;
+						debuffSubMove.percentMove = mSubMoveSpeed;
+						debuffSubMove.enabled = true;
+					}
+				}
+			}
+			
+			if(mSubHpValue>0)
+			{
+				DebuffSubBlood debuffSubHp = c.GetComponent<DebuffSubBlood>();
+
+				if(debuffSubHp)
+				{
+					float temp = Random.Range(0, 1.0f);
+					if(temp < mPercentHit)
+					{
+						debuffSubHp.SubTime = mSubHpTime;
+						debuffSubHp.SubValue = mDamage*mSubHpValue;
+						debuffSubHp.enabled = true;
+					}
+				}
+			}
+			
+			if(c.rigidbody)
+			{
+                Vector3 upForce = tr.forward * mForce;
+                upForce.y = 0;
+				c.rigidbody.AddForce(upForce, ForceMode.Impulse);
+			}
+			
+		}
+	}
+	
+    //update is called once per frame
+	public	virtual void Update() 
+	{
+		if(Time.time > spawnTime + mLifeTime)
+			Spawner.Destroy(gameObject);
+		
+		Vector3 tempPos = tr.position;
+		
+		if(SeekerTrans)
+		{
+			Vector3 pos = SeekerTrans.position;
+			
+			Vector3 tempDir = pos-tr.position;
+			float magnitude = tempDir.magnitude;
+			// Divides by the distance; if the shell sits exactly on the target this gives NaN,
+			// though the reach check below normally fires first.
+			tempDir /= magnitude;
+			dir = tempDir;
+			tr.rotation = Quaternion.LookRotation(dir);
+			Vector3 disTemp = tr.position - pos;
+			Vector3 speedTemp = dir * mSpeed *Time.deltaTime;
+			
+			// Explodes when the remaining distance fits within one frame's step, so it cannot
+			// overshoot the target.
+			if(disTemp.magnitude <= speedTemp.magnitude)
+			{
+				Spawner.Destroy(gameObject);
+				if (mExplosionPrefab)
+					Spawner.Spawn(mExplosionPrefab, tr.position, transform.rotation);
+				Bomb(tr.position);
+				return;
+			}
+			
+			// Homing mode skips the linecast, so walls do not stop it, and range end destroys it
+			// without Bomb.
+			tr.position += speedTemp;
+			
+			if(disoftime < distance)
+			{
+				Vector3 distancePos = tr.position - tempPos;
+				disoftime += distancePos.magnitude;
+			}
+			else
+			{
+				Spawner.Destroy(gameObject);
+				if (mExplosionPrefab)
+					Spawner.Spawn(mExplosionPrefab, transform.position, transform.rotation);
+			}
+		}
+		else
+		{tr.position += dir* mSpeed *Time.deltaTime;
+		
+		if(disoftime < distance)
+		{
+			Vector3 distancePos = tr.position - tempPos;
+			disoftime += distancePos.magnitude;
+		}
+		else
+		{
+			Spawner.Destroy(gameObject);
+			if (mExplosionPrefab)
+				Spawner.Spawn(mExplosionPrefab, transform.position, transform.rotation);
+		}
+		
+		RaycastHit hit = new RaycastHit();
+		// Non-homing path explodes on the first hit along this frame's step.
+		Physics.Linecast(tempPos, tr.position, out hit);
+		
+		if(hit.transform)
+		{
+			Spawner.Destroy(gameObject);
+			if (mExplosionPrefab)
+				Spawner.Spawn(mExplosionPrefab, hit.point, transform.rotation);
+			Bomb(hit.point);
+		}}
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Cancle : MonoBehaviour 
+{
+	void OnClick()
+	{
+		transform.parent.gameObject.SetActive(false);
+	}
+}

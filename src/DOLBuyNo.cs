@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class DOLBuyNo : MonoBehaviour {
+	public GameObject obj;
+	
+	void  OnClick (){
+		  obj.SetActive(false);
+	}
+}

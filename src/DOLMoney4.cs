@@ -1,0 +1,48 @@
+using UnityEngine;
+
+public class DOLMoney4 : MonoBehaviour {
+	private UISprite Gold0;
+	private MainGuns gun;
+	private WeaponDetail detail;
+	
+	// Use this for initialization
+	void  Start (){
+	      gun = GameCtrl.Player.GetComponent<MainGuns>();
+		  detail = transform.parent.parent.parent.gameObject.GetComponent<WeaponDetail>();
+		  Gold0 = gameObject.GetComponent<UISprite>();
+	}
+	
+	public int GetCount(int num){
+	   int i=0;
+	   int temp = 1;
+	   while(true){
+	     i++;
+		 temp = temp*10;
+		 if(temp>num){
+		   break;
+		 }
+	   }
+	   return i;
+	}
+	
+	// Update is called once per frame
+	void  Update (){
+		var index = detail.index;
+		var obj = gun.Guns[index].transform.Find("WeaponSlot").gameObject;
+		var Gun = obj.GetComponent<WeaponGuns>();
+		int num =0;
+		if(Gun){
+		  num = Gun.DOLForBuy;
+		}else{
+		  var GunMax = obj.GetComponent<WeaponGunsMax>();
+		  num = GunMax.DOLForBuy;
+		}
+		int i = num/10000%10;
+		Gold0.spriteName = Gold0.atlas.spriteList[i+1].name;
+		int count = GetCount(num);
+		if(count>4)
+		   gameObject.transform.localPosition = new Vector3(-31,0,0);
+		else
+		   gameObject.transform.localPosition = new Vector3(-1000,0,0);
+	}
+}

@@ -1,0 +1,56 @@
+using UnityEngine;
+
+public class EDisTime : MonoBehaviour 
+{
+	MainGuns gun;
+	WeaponDetail detail;
+	// Use this for initialization
+	void Start () 
+	{
+        GameObject Tplayer = GameCtrl.Player;
+        gun = Tplayer.GetComponent<MainGuns>();
+
+		detail = transform.parent.gameObject.GetComponent<WeaponDetail>();
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		int index = detail.index;
+		GameObject child = gun.Guns[index].transform.Find("WeaponSlot").gameObject;
+        WeaponGuns gunRenameContorl = child.GetComponent<WeaponGuns>();
+		UILabel gunBulletNum = gameObject.GetComponent<UILabel>();
+		float theValue = 0;
+		int level = 0;
+        if (gunRenameContorl)
+        {
+            theValue = gunRenameContorl.mWeaponTime;
+            level = gun.GunLevel[index];
+            if (level > 0)
+            {
+                for (int i = 0; i < level; i++)
+                {
+                    // Type 2 steps subtract from the weapon time, so upgrades lower the shown
+                    // value.
+                    if (gunRenameContorl.IndexOfLevelUp[i] == 2)
+                        theValue -= (float)(gunRenameContorl.ValueOfLevelUp[i]);
+                }
+            }
+        }
+        else
+        {
+            WeaponGunsMax gunMaxContorl = child.GetComponent<WeaponGunsMax>();
+            theValue = gunMaxContorl.mWeaponTime;
+            level = gun.GunLevel[index];
+            if (level > 0)
+            {
+                for (int i = 0; i < level; i++)
+                {
+                    if (gunMaxContorl.IndexOfLevelUp[i] == 2)
+                        theValue -= (float)(gunMaxContorl.ValueOfLevelUp[i]);
+                }
+            }
+        }
+		gunBulletNum.text = theValue+"";
+	}
+}

@@ -1,0 +1,63 @@
+using UnityEngine;
+
+public class EDistance : MonoBehaviour
+{
+	MainGuns gun;
+	WeaponDetail detail;
+	// Use this for initialization
+	void Start () 
+	{
+        GameObject Tplayer = GameCtrl.Player;
+        gun = Tplayer.GetComponent<MainGuns>();
+
+		detail = transform.parent.gameObject.GetComponent<WeaponDetail>();
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		int index = detail.index;
+		GameObject child = gun.Guns[index].transform.Find("WeaponSlot").gameObject;
+        WeaponGuns gunRenameContorl = child.GetComponent<WeaponGuns>();
+		UILabel gunBulletNum = gameObject.GetComponent<UILabel>();
+		float theValue = 0;
+		int level = 0;
+        if (gunRenameContorl)
+        {
+            theValue = gunRenameContorl.mWeaponDistance;
+            level = gun.GunLevel[index];
+            if (level > 0)
+            {
+                for (int i = 0; i < level; i++)
+                {
+                    // Type 3 steps add range, and the sum becomes a word: 3 or less is near, 3 to
+                    // 5 is mid, 5 to 7 is far, and above 7 is very far.
+                    if (gunRenameContorl.IndexOfLevelUp[i] == 3)
+                        theValue += (float)(gunRenameContorl.ValueOfLevelUp[i]);
+                }
+            }
+        }
+        else
+        {
+            WeaponGunsMax gunMaxContorl = child.GetComponent<WeaponGunsMax>();
+            theValue = gunMaxContorl.mWeaponDistance;
+            level = gun.GunLevel[index];
+            if (level > 0)
+            {
+                for (int i = 0; i < level; i++)
+                {
+                    if (gunMaxContorl.IndexOfLevelUp[i] == 3)
+                        theValue += (float)(gunMaxContorl.ValueOfLevelUp[i]);
+                }
+            }
+        }
+		if(theValue <= 3)
+			gunBulletNum.text = "近";
+		else if(theValue > 3 && theValue <= 5)
+			gunBulletNum.text = "中";
+		else if(theValue > 5 && theValue <= 7)
+			gunBulletNum.text = "远";
+		else if(theValue > 7)
+			gunBulletNum.text = "很远";
+	}
+}

@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class ELv2 : MonoBehaviour 
+{
+	MainGuns gun;
+	WeaponDetail detail;
+	// Use this for initialization
+	void Start () 
+	{
+        GameObject Tplayer = GameCtrl.Player;
+        gun = Tplayer.GetComponent<MainGuns>();
+
+		detail = transform.parent.gameObject.GetComponent<WeaponDetail>();
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		int index = detail.index;
+		GameObject child = gun.Guns[index].transform.Find("WeaponSlot").gameObject;
+        WeaponGuns gunRenameContorl = child.GetComponent<WeaponGuns>();
+		UILabel gunBulletNum = gameObject.GetComponent<UILabel>();
+        if (gunRenameContorl)
+        {
+            gunBulletNum.text = gunRenameContorl.LvIntroduce[0];
+            int i = gun.GunLevel[index];
+            // The level 1 description is green when it is the current tier and white once passed.
+            if (i == 0)
+                gunBulletNum.color = Color.green;
+            else if (i > 0)
+                gunBulletNum.color = Color.white;
+        }
+        else
+        {
+            WeaponGunsMax gunMaxContorl = child.GetComponent<WeaponGunsMax>();
+            gunBulletNum.text = gunMaxContorl.LvIntroduce[0];
+            int i = gun.GunLevel[index];
+            if (i == 0)
+                gunBulletNum.color = Color.green;
+            else if (i > 0)
+                gunBulletNum.color = Color.white;
+        }
+
+	}
+}

@@ -1,0 +1,52 @@
+using UnityEngine;
+
+public class ESpeed : MonoBehaviour {
+	private MainGuns gun;
+	private WeaponDetail detail;
+
+	// Use this for initialization
+	void  Start (){
+		  gun = GameCtrl.Player.GetComponent<MainGuns>();
+		  detail = transform.parent.gameObject.GetComponent<WeaponDetail>();
+	}
+	
+	// Update is called once per frame
+	void  Update (){
+		var index = detail.index;
+		var obj = gun.Guns[index].transform.Find("WeaponSlot").gameObject;
+		var Gun = obj.GetComponent<WeaponGuns>();
+		var label = gameObject.GetComponent<UILabel>();
+		float value=0;
+		int tempi = 0;
+		if(Gun){
+			value = Gun.mFrequency;
+			tempi = gun.GunLevel[index];
+			if(tempi>0){
+				for(var i=0;i<tempi;i++){
+					if(Gun.IndexOfLevelUp[i]==4)
+						value += Gun.ValueOfLevelUp[i];
+				}
+			}
+		}else{
+			var GunMax = obj.GetComponent<WeaponGunsMax>();
+			value = GunMax.mFrequency;
+			tempi = gun.GunLevel[index];
+			if(tempi>0){
+				for(var ii=0;ii<tempi;ii++){
+					if(GunMax.IndexOfLevelUp[ii]==4)
+						value += GunMax.ValueOfLevelUp[ii];
+				}
+			}
+		}
+		if(value <= 3){
+			label.text = "慢";
+		}else if(value>3 && value<=5){
+			label.text = "中";
+		}else if(value>5 && value<=7){
+			label.text = "快";
+		}else if(value>7){
+			label.text = "很快";
+		}
+	
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Tab button that shows category 4 in the parent's TotalType.
+/// </summary>
+[System.Serializable]
+public class InjectGun : MonoBehaviour {
+	
+	public virtual void OnClick(){
+		GameObject obj = gameObject.transform.parent.gameObject;
+		TotalType type = obj.GetComponent<TotalType>();
+		type.SetType(4);
+	}
+	
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class LevelUpNo : MonoBehaviour {
+	public GameObject obj;
+	
+	void  OnClick (){
+		  obj.SetActive(false);
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Tab button that shows category 5 in the parent's TotalType.
+/// </summary>
+[System.Serializable]
+public class MagicGun : MonoBehaviour {
+	
+	public virtual void OnClick(){
+		GameObject obj = gameObject.transform.parent.gameObject;
+		TotalType type = obj.GetComponent<TotalType>();
+		type.SetType(5);
+	}
+}

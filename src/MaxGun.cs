@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Tab button that shows category 6 in the parent's TotalType.
+/// </summary>
+[System.Serializable]
+public class MaxGun : MonoBehaviour {
+	public virtual void OnClick(){
+		GameObject obj = gameObject.transform.parent.gameObject;
+		TotalType type = obj.GetComponent<TotalType>();
+		type.SetType(6);
+	}
+}

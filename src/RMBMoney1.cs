@@ -1,0 +1,63 @@
+using UnityEngine;
+
+/// <summary>
+/// Tens-digit sprite of the real-money price. It reads the WeaponDetail three parents up.
+/// </summary>
+[System.Serializable]
+public class RMBMoney1 : MonoBehaviour {
+
+	UISprite Gold0;
+	MainGuns gun;
+	WeaponDetail detail;
+	// Use this for initialization
+	public virtual void Start () {
+		GameObject obj = GameCtrl.Player;
+		gun = obj.GetComponent<MainGuns>();	
+		detail = gameObject.transform.parent.parent.parent.gameObject.GetComponent<WeaponDetail>();		
+		Gold0 = gameObject.GetComponent<UISprite>();
+	}
+	
+	/// <summary>
+	/// Returns the number of decimal digits, at least 1. For example 5 gives 1 and 1234 gives 4.
+	/// </summary>
+	public virtual int GetCount(int num)
+    {
+        int count = 0;
+        int compare = 1;
+        //判断一个整数的位数函数 
+        while (true)
+        {
+            count++;
+            compare *= 10;
+            if (compare > num)
+                break;
+        }
+        return count;
+    }
+	public virtual void Update () {
+		int type = detail.index;
+		GameObject weapon = gun.Guns[type].transform.Find("WeaponSlot").gameObject;
+		WeaponGuns RMBForBuy = weapon.GetComponent<WeaponGuns>();
+		int num = 0;
+		WeaponGunsMax RMBForBuyMax;
+		if(RMBForBuy){
+			num = RMBForBuy.RMBForBuy;
+		}
+		else{			
+			RMBForBuyMax = weapon.GetComponent<WeaponGunsMax>();
+			num = RMBForBuyMax.RMBForBuy;
+		}
+		
+        int addnum;
+        // Tens digit, for example 1234 gives 3.
+        addnum = (num / 10 % 10);
+        //第二、三、四位换图
+        Gold0.spriteName = Gold0.atlas.spriteList[addnum + 1].name;	
+        int count = GetCount(num);
+		// GetCount never returns less than 1, so this digit sits at x -16 for every price.
+		if(count > 0)
+        	gameObject.transform.localPosition = new Vector3(-16, 0, 0);	
+		else
+        	gameObject.transform.localPosition = new Vector3(-1000, 0, 0);	
+	}
+}

@@ -1,0 +1,64 @@
+using UnityEngine;
+
+/// <summary>
+/// Thousands-digit sprite of the real-money price. It reads the WeaponDetail three parents up.
+/// </summary>
+[System.Serializable]
+public class RMBMoney3 : MonoBehaviour {
+
+	UISprite Gold0;
+	MainGuns gun;
+	WeaponDetail detail;
+	// Use this for initialization
+	public virtual void Start () {
+		GameObject obj = GameCtrl.Player;
+		gun = obj.GetComponent<MainGuns>();	
+		detail = gameObject.transform.parent.parent.parent.gameObject.GetComponent<WeaponDetail>();		
+		Gold0 = gameObject.GetComponent<UISprite>();
+	}
+	
+	/// <summary>
+	/// Returns the number of decimal digits, at least 1. For example 5 gives 1 and 1234 gives 4.
+	/// </summary>
+	public virtual int GetCount(int num)
+    {
+        int count = 0;
+        int compare = 1;
+        //判断一个整数的位数函数 
+        while (true)
+        {
+            count++;
+            compare *= 10;
+            if (compare > num)
+                break;
+        }
+        return count;
+    }
+	public virtual void Update () {
+		int type = detail.index;
+		GameObject weapon = gun.Guns[type].transform.Find("WeaponSlot").gameObject;
+		WeaponGuns RMBForBuy = weapon.GetComponent<WeaponGuns>();
+		int num = 0;
+		WeaponGunsMax RMBForBuyMax;
+		if(RMBForBuy){
+			num = RMBForBuy.RMBForBuy;
+		}
+		else{			
+			RMBForBuyMax = weapon.GetComponent<WeaponGunsMax>();
+			num = RMBForBuyMax.RMBForBuy;
+		}
+		
+        int addnum;
+        // Thousands digit, for example 1234 gives 1.
+        addnum = (num / 1000 % 10);
+        //第二、三、四位换图
+        Gold0.spriteName = Gold0.atlas.spriteList[addnum + 1].name;	
+        int count = GetCount(num);
+		// Shown at x -61 only for prices of four or more digits. Otherwise it is parked
+		// off-screen.
+		if(count > 3)
+        	gameObject.transform.localPosition = new Vector3(-61, 0, 0);	
+		else
+        	gameObject.transform.localPosition = new Vector3(-1000, 0, 0);
+	}
+}

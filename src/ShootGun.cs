@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Tab button that shows category 7 in the parent's TotalType.
+/// </summary>
+[System.Serializable]
+public class ShootGun : MonoBehaviour {
+	public virtual void OnClick(){
+		GameObject obj = gameObject.transform.parent.gameObject;
+		TotalType type = obj.GetComponent<TotalType>();
+		type.SetType(7);
+	}
+}

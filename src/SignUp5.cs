@@ -1,0 +1,52 @@
+using UnityEngine;
+using System;
+[System.Serializable]
+/*
+Description:
+	This button can add relive skill and get 3000 coins from day7 to day14;
+Usage:
+	Attach to SignUp5.
+Note:when time set back on the device,you can't sign this time
+*/
+public class SignUp5:MonoBehaviour{
+	public void Start () {
+	}
+	
+	public void Update () {
+	
+	}
+	public void OnClick () {
+		// Needs step 3 done and step 4 not done.
+		if(!GameCtrl.SignUp[3])return;
+		if(GameCtrl.SignUp[4])return;
+		//Check time
+		int year=System.DateTime.Now.Year;
+		int month=System.DateTime.Now.Month;
+		int day=System.DateTime.Now.Day;
+		bool flag=false;
+		// Passes only on a calendar date after the last sign-up, compared as year, then month,
+		// then day.
+		if(year>GameCtrl.Year)
+			flag=true;
+		else if(year==GameCtrl.Year)
+		{
+			if(month>GameCtrl.Month)
+				flag=true;
+			else if(month==GameCtrl.Month)
+			if(day>GameCtrl.Day)
+				flag=true;
+		}
+		if(!flag)return;
+		GameCtrl.SignUp[4]=true;
+		GameObject Mc=GameCtrl.Player;
+		MainItem Mitem=Mc.GetComponent<MainItem>();
+		Mitem.Money=Mitem.Money+3000;
+		// Grants one relive item along with the coins.
+		Mitem.AutoReLive=Mitem.AutoReLive+1;
+		// Saving today's date makes the next step wait for a later day.
+		GameCtrl.Year=System.DateTime.Now.Year;
+		GameCtrl.Month=System.DateTime.Now.Month;
+		GameCtrl.Day=System.DateTime.Now.Day;
+		GameCtrl.SaveAll();
+	}		
+}
