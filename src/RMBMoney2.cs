@@ -41,11 +41,11 @@ public class RMBMoney2 : MonoBehaviour {
 		int num = 0;
 		WeaponGunsMax RMBForBuyMax;
 		if(RMBForBuy){
-			num = RMBForBuy.RMBForBuy;
+			num = (int)RMBForBuy.RMBForBuy;
 		}
 		else{			
 			RMBForBuyMax = weapon.GetComponent<WeaponGunsMax>();
-			num = RMBForBuyMax.RMBForBuy;
+			num = (int)RMBForBuyMax.RMBForBuy;
 		}
 		
         int addnum;
