@@ -77,8 +77,8 @@ namespace UnityEngine
 			for (float t = 0; t < seconds; t += dt) Step(dt);
 		}
 
-		/// <summary>Clears every object, the time, the input and the stored prefs.</summary>
-		public static void Reset()
+		/// <summary>Clears every object, the time, the input and, unless kept as on a restart, the stored prefs.</summary>
+		public static void Reset(bool keepPrefs = false)
 		{
 			foreach (GameObject go in Objects.ToArray()) go.destroyed = true;
 			Objects.Clear(); Invokes.Clear(); Coroutines.Clear(); toDestroy.Clear(); touching.Clear();
@@ -87,7 +87,7 @@ namespace UnityEngine
 			SceneBuilder = null;
 			Time.time = 0; Time.deltaTime = 0; Time.frameCount = 0; Time.timeScale = 1;
 			Input.Clear();
-			PlayerPrefs.DeleteAll();
+			if (!keepPrefs) PlayerPrefs.DeleteAll();
 			Application.loadedLevelName = "";
 			Application.quitRequested = false;
 			AudioListener.volume = 1;
