@@ -23,4 +23,36 @@ public static class Host
 		EngineLoop.Step();
 		return ctrl;
 	}
+
+	/// <summary>Loads a level as the game does, the test's builder standing in for its scene data.</summary>
+	public static void Load(string level, System.Action build = null)
+	{
+		EngineLoop.SceneBuilder = name => build?.Invoke();
+		Application.LoadLevel(level);
+		EngineLoop.Step();
+		EngineLoop.Step();
+	}
+
+	public static GameObject Make(string name, GameObject parent = null, bool active = true)
+	{
+		GameObject go = GameScene.Make(name, parent);
+		go.SetActive(active);
+		return go;
+	}
+
+	/// <summary>A click, and the frame that follows it.</summary>
+	public static void Click(Component button)
+	{
+		button.gameObject.SendMessage("OnClick");
+		EngineLoop.Step();
+	}
+
+	/// <summary>An atlas whose sprite i is named "s" + i.</summary>
+	public static UIAtlas Atlas(int count = 60)
+	{
+		UIAtlas atlas = Make("Atlas").AddComponent<UIAtlas>();
+		for (int i = 0; i < count; i++)
+			atlas.spriteList.Add(new UIAtlas.Sprite { name = "s" + i });
+		return atlas;
+	}
 }
