@@ -293,7 +293,7 @@ public class EndUIStatistics : MonoBehaviour
 		}
 			
 		// Elapsed time is measured from the truncated Time.time stored in Start. The sprite
-		// mapping is inverted, so a shorter run shows a better rank.
+		// mapping and its share of the total are inverted, so a shorter run ranks better.
 		percent = UnityBuiltins.parseFloat(Time.time-CompleteTime)/UnityBuiltins.parseFloat(MaxCompleteTime);
 		int i5=Return(percent);
 		// Below 70% of MaxCompleteTime shows S.
@@ -307,7 +307,7 @@ public class EndUIStatistics : MonoBehaviour
 			CompleteTimeSprite.spriteName="end_C";
 		else if (i5==1)
 			CompleteTimeSprite.spriteName="end_D";
-		total+=Return(percent);
+		total+=6-i5;
 		// Each field is zero-padded to two digits. Values of 10 or more are printed in full.
 		int r_hour = (int)((Time.time-CompleteTime)/3600);
 		int r_min = (int)((Time.time-CompleteTime)/60);
