@@ -19,6 +19,7 @@ public static class Host
 		GameCtrl.UnLockGameYes = false;
 		GameCtrl.GameTotalTime = -1.0f;
 		GameCtrl.WitchLevel = null;
+		EndUIStatistics.MonsterAmount = EndUIStatistics.HurtData = EndUIStatistics.GetMoney = EndUIStatistics.DestroyBox = 0;
 		GameObject ctrl = GameScene.Boot();
 		EngineLoop.Step();
 		return ctrl;

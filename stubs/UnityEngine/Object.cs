@@ -85,7 +85,7 @@ namespace UnityEngine
 		{
 			get { return !destroyed && selfActive && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
+		public bool active { get { return selfActive; } set { SetActive(value); } }
 		public void SetActive(bool value)
 		{
 			if (selfActive == value) return;
