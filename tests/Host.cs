@@ -48,6 +48,18 @@ public static class Host
 		EngineLoop.Step();
 	}
 
+	/// <summary>A level's popup: GameInfo, whose Start shows the main UI and lets the guns fire.</summary>
+	public static GameObject GameInfo()
+	{
+		GameObject info = Make("GameInfo");
+		GameObject popup = Make("Popup", info);
+		popup.AddComponent<UILabel>();
+		popup.AddComponent<Animation>();
+		info.AddComponent<GameInfo>().Obj = popup;
+		UICamera.currentCamera = Make("UICamera").AddComponent<Camera>();
+		return popup;
+	}
+
 	/// <summary>An atlas whose sprite i is named "s" + i.</summary>
 	public static UIAtlas Atlas(int count = 60)
 	{

@@ -15,12 +15,7 @@ public class PickupTests
 
 	static GameObject BuildLevel()
 	{
-		GameObject info = Host.Make("GameInfo");
-		GameObject popup = Host.Make("Popup", info);
-		popup.AddComponent<UILabel>();
-		popup.AddComponent<Animation>();
-		info.AddComponent<GameInfo>().Obj = popup;
-		UICamera.currentCamera = Host.Make("UICamera").AddComponent<Camera>();
+		GameObject popup = Host.GameInfo();
 		Pickup<GoldPlus>(10).GetComponent<GoldPlus>().Money = 100;
 		Pickup<HpPlus>(20);
 		Pickup<AutoRelive>(30);
