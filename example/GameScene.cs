@@ -22,7 +22,9 @@ public static class GameScene
 		Application.loadedLevelName = "Lv0_0";
 		EngineLoop.Build(() =>
 		{
-			// Made first, so its Awake and Start (which reads the saved progress) run first.
+			// Made first, so its Awake and Start (which reads the saved progress) run first; the
+			// pay wrapper answers it.
+			AndroidJavaObject.ReceiverName = "GameCtrl";
 			ctrl = Make(AndroidJavaObject.ReceiverName, null);
 			ctrl.AddComponent<GameCtrl>();
 			Prefabs = Make("Prefabs", null);

@@ -8,7 +8,7 @@ public class Lv8h : MonoBehaviour
 	public EndUIStatistics EndStatistics;
 	private string Intro = "迅速通过前方区域，并取得虫群DNA图纸。(未完成)";
 	private string IntroComplete = "成功下载虫群DNA图纸，任务完成。";
-	public void OnEnterTrigger(Collider other)
+	public void OnTriggerEnter(Collider other)
 	{
 		if (other.gameObject != GameCtrl.Player)return;
 		GameCtrl.Mission.text = Intro;

@@ -9,7 +9,7 @@ namespace UnityEngine
 	public class AndroidJavaObject
 	{
 		/// <summary>The name of the GameObject that the billing answers are sent to.</summary>
-		public static string ReceiverName = "GameCtrl";
+		public static string ReceiverName = "";
 		public static bool Started;
 		public static readonly List<int> Orders = new List<int>();
 		static bool answerPaid;
