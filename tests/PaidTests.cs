@@ -93,11 +93,11 @@ public class PaidTests
 		WeaponDetail detail = null;
 		Host.Load("Lv0_1", () => detail = BuildDetail(6));
 		GameObject store = detail.transform.parent.gameObject;
-		RMBBuyItemYesOrNo yes = store.GetComponentsInChildren<RMBBuyItemYesOrNo>(true)[0];
+		RMBBuyItemYesOrNo yes = store.transform.Find("RMBPrompt/Yes").GetComponent<RMBBuyItemYesOrNo>();
 		MainItem item = GameCtrl.Player.GetComponent<MainItem>();
 		MainGuns guns = GameCtrl.Player.GetComponent<MainGuns>();
 		Assert.True(detail.transform.Find("RMBForBuy").GetComponent<UIButton>().isEnabled);
-		Assert.Equal("s5", detail.GetComponentInChildren<RMBMoney0>().GetComponent<UISprite>().spriteName);
+		Assert.Equal("s5", detail.gameObject.GetComponentInChildren<RMBMoney0>().GetComponent<UISprite>().spriteName);
 
 		Host.Click(store.transform.Find("Gold1000"));
 		Assert.Equal("购买1000金币需要RMB 2 元", yes.transform.parent.Find("Label").GetComponent<UILabel>().text);

@@ -62,8 +62,6 @@ namespace UnityEngine
 		}
 	}
 
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-
 	public sealed class GameObject : Object
 	{
 		public string tag = "Untagged";
@@ -121,25 +119,23 @@ namespace UnityEngine
 				if (((Component)(object)c).gameObject.activeInHierarchy) return c;
 			return null;
 		}
-		public T[] GetComponentsInChildren<T>() where T : class { return GetComponentsInChildren<T>(false); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : class
+		public T[] GetComponentsInChildren<T>() where T : class
 		{
 			List<T> found = new List<T>();
-			Collect(this, found, includeInactive);
+			Collect(this, found);
 			return found.ToArray();
 		}
-		static void Collect<T>(GameObject go, List<T> found, bool includeInactive) where T : class
+		static void Collect<T>(GameObject go, List<T> found) where T : class
 		{
-			if (!includeInactive && !go.activeInHierarchy) return;
+			if (!go.activeInHierarchy) return;
 			foreach (Component c in go.components)
 				if (!c.destroyed && c is T t) found.Add(t);
 			foreach (Transform child in go.transform.children)
-				Collect(child.gameObject, found, includeInactive);
+				Collect(child.gameObject, found);
 		}
 
 		public void SendMessage(string method) { SendMessage(method, null); }
-		public void SendMessage(string method, object value) { SendMessage(method, value, SendMessageOptions.DontRequireReceiver); }
-		public void SendMessage(string method, object value, SendMessageOptions options)
+		public void SendMessage(string method, object value)
 		{
 			if (!activeInHierarchy) return;
 			foreach (Component c in components.ToArray())
@@ -183,18 +179,14 @@ namespace UnityEngine
 		[field: NonSerialized] public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
-		public T GetComponentInChildren<T>() where T : class { return gameObject.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() where T : class { return gameObject.GetComponentsInChildren<T>(); }
 		public void SendMessage(string method, object value = null) { gameObject.SendMessage(method, value); }
-		public Animation animation { get { return gameObject.animation; } }
 		public Collider collider { get { return gameObject.collider; } }
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
 		public AudioSource audio { get { return gameObject.audio; } }
-		public ParticleEmitter particleEmitter { get { return gameObject.particleEmitter; } }
 	}
 
 	public class Behaviour : Component
@@ -216,7 +208,6 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		public void Invoke(string method, float time) { EngineLoop.Invokes.Add(new EngineLoop.Pending(this, method, Time.time + time)); }
-		public void CancelInvoke() { EngineLoop.Invokes.RemoveAll(p => p.owner == this); }
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			Coroutine c = new Coroutine(this, routine);
@@ -224,7 +215,6 @@ namespace UnityEngine
 			c.Step();
 			return c;
 		}
-		public void StopAllCoroutines() { EngineLoop.Coroutines.RemoveAll(c => c.owner == this); }
 	}
 
 	/// <summary>Calls engine messages (Start, Update, OnClick, ...) by name, as the engine does.</summary>

@@ -54,9 +54,7 @@ namespace UnityEngine
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 		public void LookAt(Vector3 target) { rotation = Quaternion.LookRotation(target - position); }
-		public void LookAt(Transform target) { LookAt(target.position); }
 
 		public int childCount { get { return children.Count; } }
 		public int GetChildCount() { return children.Count; }
