@@ -42,7 +42,9 @@ public static class GameScene
 			camera.tag = "MainCamera";
 			camera.AddComponent<Camera>();
 			camera.AddComponent<HeightDepthOfField>();
-			foreach (string panel in new[] { "DiedUI", "MainUI", "EquipGunsUI", "Store" })
+			// The equip screen and the store come before the main UI, so that a search for
+			// "Camera/Anchor/Panel/GunType" finds theirs while they are shown.
+			foreach (string panel in new[] { "DiedUI", "EquipGunsUI", "Store", "MainUI" })
 				Panel(panel);
 			Make("MissionDescript", null).AddComponent<UILabel>();
 		});

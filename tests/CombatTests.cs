@@ -4,7 +4,7 @@ using Xunit;
 public class CombatTests
 {
 	/// <summary>An enemy as a level holds one: a box on layer 9 with Health and a motor, under the AI.</summary>
-	static Health Enemy(GameObject ai, Vector3 position)
+	internal static Health Enemy(GameObject ai, Vector3 position)
 	{
 		GameObject enemy = Host.Make("Enemy", ai);
 		enemy.layer = 9;
@@ -15,7 +15,7 @@ public class CombatTests
 		return enemy.AddComponent<Health>();
 	}
 
-	static MainGuns Armed(params int[] guns)
+	internal static MainGuns Armed(params int[] guns)
 	{
 		MainGuns mainGuns = GameCtrl.Player.GetComponent<MainGuns>();
 		for (int i = 0; i < guns.Length; i++)
@@ -67,6 +67,9 @@ public class CombatTests
 		guns.AddGunLevel(45);
 		Assert.Equal(3, guns.GunLevel[45]);
 		Assert.Equal(3, guns.UsedGunLevel);
+		WeaponGuns gun = guns.EquipedGuns[1].GetComponentInChildren<WeaponGuns>();
+		gun.UpLevel(3);
+		Assert.Equal(new[] { 21f, 12f, 0f }, new[] { gun.mDamagePerSecond, gun.mBulletMaxNum, gun.mWeaponTime });
 	}
 
 	[Fact]
