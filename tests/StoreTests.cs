@@ -26,7 +26,7 @@ public class StoreTests
 
 	/// <summary>The store's tree under its GunType: tabs, entries in their groups, and the detail
 	/// panel with its labels, price digits and the coin buy and level-up prompts.</summary>
-	static GameObject BuildStore()
+	internal static GameObject BuildStore()
 	{
 		GameObject gunType = GameCtrl.StoreUI.transform.Find("Camera/Anchor/Panel/GunType").gameObject;
 		foreach (Type tab in new[] { typeof(HandGun), typeof(MachineGun), typeof(EnergyGun), typeof(ExplodeGun), typeof(InjectGun),
