@@ -361,4 +361,250 @@ public class MissionTests
 		EngineLoop.Run(1.1f);
 		AssertEnded();
 	}
+
+	[Fact]
+	public void Mission6RepairsTheTeleportersTakesThreeBombsPlacesThemBlastsAndExits()
+	{
+		Host.Start();
+		Lv6a lv6a = null;
+		Lv6b lv6b = null;
+		Lv6c lv6c = null;
+		Health table = null, trans = null, trans1 = null;
+		Health[] bombs = new Health[3], places = new Health[3];
+		Host.Load("Lv2_3b", () =>
+		{
+			Common();
+			lv6b = Host.Make("Lv6b").AddComponent<Lv6b>();
+			lv6b.obj = banner;
+			lv6a = Trigger<Lv6a>(20);
+			lv6a.Lv6bScript = lv6b;
+			lv6a.obj = banner;
+			lv6a.label1 = Host.Make("TableLabel").AddComponent<UILabel>();
+			lv6a.label2 = Host.Make("TransLabel").AddComponent<UILabel>();
+			lv6a.label3 = Host.Make("Trans1Label").AddComponent<UILabel>();
+			lv6a.Box = Host.Make("TransBox").AddComponent<BoxCollider>();
+			lv6a.Box1 = Host.Make("Trans1Box").AddComponent<BoxCollider>();
+			lv6a.table = Host.Make("Table");
+			lv6a.Trans = Host.Make("Trans");
+			lv6a.Trans1 = Host.Make("Trans1");
+			lv6a.Par1 = Host.Make("Par1");
+			lv6a.Par2 = Host.Make("Par2");
+			table = Target(lv6a.gameObject, "OnTableDamage", "OnTableDied");
+			trans = Target(lv6a.gameObject, "OnTransDamage", "OnTransDied");
+			trans1 = Target(lv6a.gameObject, "OnTransDamage1", "OnTransDied1");
+			lv6b.Lv6aObj = lv6a.gameObject;
+			lv6c = Trigger<Lv6c>(40);
+			lv6c.gameObject.SetActive(false);
+			lv6b.Lv6cObj = lv6c.gameObject;
+			lv6c.obj = banner;
+			lv6c.DisableAll = Host.Make("Fires");
+			lv6c.ExplodeAll = Host.Make("ExplodeAll", null, false);
+			lv6c.ExpPlane = Host.Make("ExpPlane", null, false);
+			for (int i = 1; i <= 3; i++)
+			{
+				typeof(Lv6b).GetField("label" + i).SetValue(lv6b, Host.Make("BombLabel" + i).AddComponent<UILabel>());
+				typeof(Lv6b).GetField("Bomb" + i).SetValue(lv6b, Host.Make("Bomb" + i));
+				typeof(Lv6b).GetField("Erea" + i).SetValue(lv6b, Host.Make("Erea" + i));
+				bombs[i - 1] = Target(lv6b.gameObject, "DamageBomb" + i, "CompleteBomb" + i);
+				typeof(Lv6c).GetField("label" + i).SetValue(lv6c, Host.Make("PlaceLabel" + i).AddComponent<UILabel>());
+				typeof(Lv6c).GetField("Bomb" + i).SetValue(lv6c, Host.Make("Placed" + i, null, false));
+				typeof(Lv6c).GetField("Explode" + i).SetValue(lv6c, Host.Make("Explode" + i, null, false));
+				places[i - 1] = Target(lv6c.gameObject, "OnBomb" + i + "Damage", "OnBomb" + i + "Died");
+				typeof(Lv6c).GetField("Box" + i).SetValue(lv6c, places[i - 1].gameObject.AddComponent<BoxCollider>());
+			}
+			Lv6d lv6d = Trigger<Lv6d>(60);
+			lv6d.EndUI = endUI;
+			lv6d.EndStatistics = stats;
+		});
+		Assert.EndsWith("(0 / 3) \n", Text);
+		Walk(20);
+		Assert.False(lv6a.collider);
+		Assert.EndsWith("工具(0 / 1)", Text);
+		table.OnDamage(1, Vector3.forward);
+		Assert.Equal("搜索工具中......", lv6a.label1.text);
+		Kill(table);
+		Assert.EndsWith("工具(1 / 1)", Text);
+		Assert.Equal(2, lv6a.Box.center.y);
+		trans.OnDamage(1, Vector3.forward);
+		Kill(trans);
+		Assert.EndsWith("(1 / 2)", Text);
+		Kill(trans1);
+		Assert.EndsWith("(2 / 2)", Text);
+		EngineLoop.Run(1.1f);
+		Assert.False(lv6a.table || lv6a.Trans || lv6a.Trans1);
+
+		for (int i = 0; i < 3; i++)
+		{
+			bombs[i].OnDamage(1, Vector3.forward);
+			Kill(bombs[i]);
+			Assert.Contains("(" + (i + 1) + " / 3)", lv6b.Intro1);
+		}
+		Assert.Equal("拿取炸药包成功", lv6b.label3.text);
+		EngineLoop.Run(1.1f);
+		Assert.False(lv6b || lv6a);
+		Assert.True(lv6c.gameObject.activeSelf);
+		Assert.Equal(2, lv6c.Box1.center.y);
+		Walk(40);
+		Assert.Equal("发现3处炸药放置点，将炸药分别安放置对应位置(未完成)", Text);
+		foreach (Health place in places)
+		{
+			place.OnDamage(1, Vector3.forward);
+			Kill(place);
+		}
+		Assert.Equal("炸药包三放置完成", lv6c.label3.text);
+		Assert.True(lv6c.Bomb1.activeSelf && lv6c.Bomb3.activeSelf);
+		Assert.Equal("放置炸药包完成，炸药即将引爆。(未完成)", Text);
+		EngineLoop.Run(2.1f);
+		Assert.True(lv6c.Explode2.activeSelf);
+		Assert.False(lv6c.Bomb2.activeSelf);
+		EngineLoop.Run(1.5f);
+		Assert.True(lv6c.ExplodeAll.activeSelf && lv6c.ExpPlane.activeSelf);
+		Assert.False(lv6c.DisableAll.activeSelf || lv6c);
+		Assert.Equal("成功炸毁目标，请从安全门离开。(完成)", Text);
+		Walk(60);
+		AssertEnded();
+	}
+
+	[Fact]
+	public void Mission7CountsDownHoldsOffTheWavesInTurnAndEndsWhenTheDownloadIsDone()
+	{
+		Host.Start();
+		GameObject lv7b = null, lv7c = null;
+		GameObject[] waves = new GameObject[2];
+		Lv7d lv7d = null;
+		Host.Load("Lv2_3c", () =>
+		{
+			Common();
+			Lv7a lv7a = Trigger<Lv7a>(20);
+			lv7a.obj = banner;
+			lv7b = Host.Make("Lv7b", null, false);
+			Lv7b waveScript = lv7b.AddComponent<Lv7b>();
+			waveScript.obj = banner;
+			lv7a.Lv7b = lv7b;
+			waveScript.ActiveMonTrans = new Transform[2];
+			for (int i = 0; i < 2; i++)
+			{
+				waves[i] = Host.Make("Wave" + i, null, false);
+				waveScript.ActiveMonTrans[i] = Host.Make("Monsters", waves[i]).transform;
+				Host.Make("Bug", waveScript.ActiveMonTrans[i].gameObject);
+			}
+			waveScript.ActiveMonster = waves;
+			lv7c = Host.Make("Lv7c", null, false);
+			Lv7c end = lv7c.AddComponent<Lv7c>();
+			end.obj = banner;
+			end.EndUI = endUI;
+			end.EndStatistics = stats;
+			end.AiMan = GameObject.Find("AiSpawner").GetComponent<AiSpawnerManager>();
+			waveScript.Lv7c = lv7c;
+			lv7d = Trigger<Lv7d>(40);
+			lv7d.MonsterTrigger = new[] { Host.Make("MonsterTrigger").transform };
+			Host.Make("Lurker", lv7d.MonsterTrigger[0].gameObject);
+		});
+		Assert.Equal("迅速通过传送门到达计算机控制中心( 未完成 )", Text);
+		Walk(40);
+		Assert.Equal(0, lv7d.MonsterTrigger[0].childCount);
+		Walk(20);
+		Assert.EndsWith("还有15秒", Text);
+		EngineLoop.Run(5);
+		Assert.EndsWith("还有11秒", Text);
+		EngineLoop.Run(11);
+		Assert.True(lv7b.activeSelf && waves[0].activeSelf);
+		Assert.EndsWith("第1波虫群正在进攻。", Text);
+
+		Object.Destroy(waves[0].transform.GetChild(0).GetChild(0).gameObject);
+		EngineLoop.Run(2);
+		Assert.True(waves[0]);
+		EngineLoop.Run(1.1f);
+		Assert.False(waves[0]);
+		Assert.EndsWith("离下一波虫群进攻还有15秒", Text);
+		EngineLoop.Run(15);
+		Assert.True(waves[1].activeSelf);
+		Assert.EndsWith("第2波虫群正在进攻。", Text);
+		Object.Destroy(waves[1].transform.GetChild(0).GetChild(0).gameObject);
+		EngineLoop.Run(3.1f);
+		Assert.True(lv7c.activeSelf);
+		Assert.False(lv7b);
+		Assert.Equal("虫群进攻已被阻挡，绝密资料下载完成。( 完成 )", Text);
+		Assert.False(GameObject.Find("AiSpawner/Enemy"));
+		EngineLoop.Run(3.1f);
+		AssertEnded();
+	}
+
+	[Fact]
+	public void Mission8TurnsTheLasersOffOneByOneStopsFourControllersAndTakesTheDrawing()
+	{
+		Host.Start();
+		Lv8b lv8b = null;
+		Lv8d lv8d = null;
+		Lv8e lv8e = null;
+		Lv8f lv8f = null;
+		Lv8g lv8g = null;
+		Lv8h lv8h = null;
+		GameObject lv8a = null;
+		Host.Load("Lv2_3d", () =>
+		{
+			Common();
+			lv8a = Host.Make("Lv8a");
+			lv8a.AddComponent<Lv8a>().obj = banner;
+			lv8b = Trigger<Lv8b>(20);
+			lv8b.obj = banner;
+			lv8b.Lv8aObj = lv8a;
+			lv8b.LightRay = Host.Make("LightRay");
+			Trigger<Lv8c>(30).obj = banner;
+			lv8d = Trigger<Lv8d>(40);
+			lv8d.obj = banner;
+			lv8d.SorLight = Host.Make("StairLaser");
+			lv8d.DesLight = Host.Make("NewLaser", null, false);
+			lv8e = Trigger<Lv8e>(50);
+			lv8e.obj = banner;
+			lv8e.SorLight = Host.Make("UpperLaser");
+			lv8f = Host.Make("Lv8f").AddComponent<Lv8f>();
+			lv8f.SorLight = Host.Make("SideLaser");
+			lv8g = Trigger<Lv8g>(60);
+			lv8g.obj = banner;
+			lv8g.Stairs = Host.Make("Stairs", null, false);
+			lv8g.MultiLight = new GameObject[4];
+			for (int i = 0; i < 4; i++)
+				lv8g.MultiLight[i] = Host.Make("MultiLight" + i);
+			lv8h = Trigger<Lv8h>(70);
+			lv8h.obj = banner;
+			lv8h.EndUI = endUI;
+			lv8h.EndStatistics = stats;
+		});
+		HeightDepthOfField depth = GameCtrl.MainCamera.GetComponent<HeightDepthOfField>();
+		Assert.Equal("潜入中央实验室内部，获取虫群DNA结构图纸(未完成)", Text);
+		Walk(20);
+		Assert.False(lv8a || lv8b.collider);
+		Assert.EndsWith("寻找控制台关闭它。", Text);
+		Kill(Target(lv8b.gameObject, null, "OnDied"));
+		Assert.False(lv8b.LightRay.activeSelf || lv8b);
+		Walk(30);
+		Assert.False(depth.enabled);
+		Walk(40);
+		Kill(Target(lv8d.gameObject, null, "OnDied"));
+		Assert.True(lv8d.DesLight.activeSelf);
+		Assert.False(lv8d.SorLight.activeSelf);
+		Walk(50);
+		Assert.EndsWith("成功到达上层，继续前进。", Text);
+		Kill(Target(lv8e.gameObject, null, "OnDied"));
+		Kill(Target(lv8f.gameObject, null, "OnDied"));
+		Assert.False(lv8e.SorLight.activeSelf || lv8f.SorLight.activeSelf || lv8f);
+
+		Walk(60);
+		Assert.EndsWith("已关闭激光控制器数量(0 / 4)", Text);
+		for (int i = 0; i < 4; i++)
+			Kill(Target(lv8g.gameObject, null, "OnDied"));
+		Assert.EndsWith("(4 / 4)", Text);
+		Assert.False(lv8g.MultiLight[3].activeSelf);
+		EngineLoop.Run(2.1f);
+		Assert.True(lv8g.Stairs.activeSelf);
+		Assert.False(lv8g);
+		Walk(70);
+		Assert.Equal("迅速通过前方区域，并取得虫群DNA图纸。(未完成)", Text);
+		Kill(Target(lv8h.gameObject, null, "OnDied"));
+		Assert.Equal("成功下载虫群DNA图纸，任务完成。", Text);
+		Assert.True(depth.enabled);
+		EngineLoop.Run(2.1f);
+		AssertEnded();
+	}
 }
