@@ -36,12 +36,7 @@ public class CombatTests
 		Assert.True(guns.EquipedGuns[0].GetComponent<MeshRenderer>().enabled);
 		Assert.False(guns.EquipedGuns[1].GetComponent<MeshRenderer>().enabled);
 		Host.Load("Lv2_2a", () => Host.GameInfo());
-		GameObject slot = Host.Make("EZGun1");
-		EZGun1Sprite ez = slot.AddComponent<EZGun1Sprite>();
-		ez.sprite = slot.AddComponent<UISprite>();
-		ez.sprite.atlas = Host.Atlas();
-		ez.RectTrans = Host.Make("Rect").transform;
-		ez.DelayProcess = Host.Make("Delay").AddComponent<UISprite>();
+		EZGun1Sprite ez = Host.GunSlot(Host.Atlas());
 		EngineLoop.Step();
 
 		Input.KeysDown.Add("2");

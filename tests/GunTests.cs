@@ -23,13 +23,7 @@ public class GunTests
 		UISprite level = Host.Make("GunLevel").AddComponent<UISprite>();
 		level.atlas = atlas;
 		level.gameObject.AddComponent<GunLevel>();
-		GameObject slot = Host.Make("EZGun1");
-		EZGun1Sprite ez = slot.AddComponent<EZGun1Sprite>();
-		ez.sprite = slot.AddComponent<UISprite>();
-		ez.sprite.atlas = atlas;
-		ez.RectTrans = Host.Make("Rect").transform;
-		ez.RectTrans.localScale = new Vector3(90, 90, 1);
-		ez.DelayProcess = Host.Make("Delay").AddComponent<UISprite>();
+		Host.GunSlot(atlas);
 		EngineLoop.Step();
 		WeaponGunsMax shotgun = guns.EquipedGuns[0].GetComponentInChildren<WeaponGunsMax>();
 

@@ -60,6 +60,19 @@ public static class Host
 		return popup;
 	}
 
+	/// <summary>The HUD's first gun slot button, sized 90 pixels at the screen's centre.</summary>
+	public static EZGun1Sprite GunSlot(UIAtlas atlas)
+	{
+		GameObject slot = Make("EZGun1");
+		EZGun1Sprite ez = slot.AddComponent<EZGun1Sprite>();
+		ez.sprite = slot.AddComponent<UISprite>();
+		ez.sprite.atlas = atlas;
+		ez.RectTrans = Make("Rect").transform;
+		ez.RectTrans.localScale = new Vector3(90, 90, 1);
+		ez.DelayProcess = Make("Delay").AddComponent<UISprite>();
+		return ez;
+	}
+
 	/// <summary>An atlas whose sprite i is named "s" + i.</summary>
 	public static UIAtlas Atlas(int count = 60)
 	{

@@ -93,12 +93,7 @@ public class MissionTests
 			lv1c.EndUI = endUI;
 			lv1c.EndStatistics = stats;
 		});
-		GameObject slot = Host.Make("EZGun1");
-		EZGun1Sprite ez = slot.AddComponent<EZGun1Sprite>();
-		ez.sprite = slot.AddComponent<UISprite>();
-		ez.sprite.atlas = Host.Atlas();
-		ez.RectTrans = Host.Make("Rect").transform;
-		ez.DelayProcess = Host.Make("Delay").AddComponent<UISprite>();
+		Host.GunSlot(Host.Atlas());
 		Assert.Equal("请购买一把威力更大的散弹枪( 未完成 )", Text);
 		Assert.True(lv1a.Arrow3.activeSelf);
 
