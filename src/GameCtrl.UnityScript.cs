@@ -548,9 +548,9 @@ public class MainLevelShi : MonoBehaviour
 public class Money0 : MonoBehaviour
 {
 	/// <summary>
-	/// These are the x slots for digit sprites, from pos[0] = -60 to pos[8] = 76 in steps of 17.
+	/// These are the x slots for digit sprites, from pos[0] = -60 to pos[9] = 93 in steps of 17.
 	/// </summary>
-	private Array pos=new Array(9);
+	private Array pos=new Array(10);
 	private MainItem Item;
 	private UISprite Gold0;
 

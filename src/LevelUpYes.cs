@@ -20,8 +20,8 @@ public class LevelUpYes : MonoBehaviour {
 	
 	// Update is called once per frame
 	void  Update (){
-		var lvl = gun.GunLevel[index];
 		index = detail.index;
+		var lvl = gun.GunLevel[index];
 		obj = gun.Guns[index].transform.Find("WeaponSlot").gameObject;
 		Gun = obj.GetComponent<WeaponGuns>();
 		if(!Gun)

@@ -44,12 +44,12 @@ public class Lv7b : MonoBehaviour
 	{
 		if (!Next)
 		{
-			if (KillMonsterAll())
+			// The last wave finishes the stage only while the death screen is hidden.
+			if (KillMonsterAll() && (Counter < ActiveMonster.Length - 1 || !GameCtrl.DiedUIObj.activeSelf))
 			{
 				DestroyObject(ActiveMonster[Counter]);
 				Counter++;
-				// The last wave finishes the stage only while the death screen is hidden.
-				if (Counter >= ActiveMonster.Length && !GameCtrl.DiedUIObj.activeSelf)
+				if (Counter >= ActiveMonster.Length)
 				{
 					Lv7c.SetActive(true);
 					DestroyObject(gameObject);

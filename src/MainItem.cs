@@ -39,6 +39,7 @@ public class Regenerate10Seconds : MonoBehaviour
 		if (health)
 		{
 			health.regenerateSpeed = 20;
+			health.enabled = true;
 			model.SetActive(true);
 		}
 	}

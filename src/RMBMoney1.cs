@@ -54,8 +54,8 @@ public class RMBMoney1 : MonoBehaviour {
         //第二、三、四位换图
         Gold0.spriteName = Gold0.atlas.spriteList[addnum + 1].name;	
         int count = GetCount(num);
-		// GetCount never returns less than 1, so this digit sits at x -16 for every price.
-		if(count > 0)
+		// Shown at x -16 for prices of two or more digits. Otherwise it is parked at x -1000.
+		if(count > 1)
         	gameObject.transform.localPosition = new Vector3(-16, 0, 0);	
 		else
         	gameObject.transform.localPosition = new Vector3(-1000, 0, 0);	

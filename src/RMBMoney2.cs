@@ -54,9 +54,9 @@ public class RMBMoney2 : MonoBehaviour {
         //第二、三、四位换图
         Gold0.spriteName = Gold0.atlas.spriteList[addnum + 1].name;	
         int count = GetCount(num);
-		// Shown at x -46 for prices of two or more digits, for example 50. Otherwise it is parked
-		// at x -1000.
-		if(count > 1)
+		// Shown at x -46 for prices of three or more digits, for example 500. Otherwise it is
+		// parked at x -1000.
+		if(count > 2)
         	gameObject.transform.localPosition = new Vector3(-46, 0, 0);	
 		else
         	gameObject.transform.localPosition = new Vector3(-1000, 0, 0);	

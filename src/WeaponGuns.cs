@@ -64,9 +64,6 @@ public class WeaponGuns : MonoBehaviour
 	public virtual void Start()
 	{
 		mLaserScope = GetComponent<LaserScope>();
-		ValueBoolean[0] = false;
-		ValueBoolean[1] = false;
-		ValueBoolean[2] = false;
 	}
 	
 	/// <summary>

@@ -56,9 +56,9 @@ public class WeaponGunsMax : MonoBehaviour
 	private float MuzzleTime;
 
 	/// <summary>
-	/// The clip is filled in Start here, not Awake.
+	/// The clip starts full, as in WeaponGuns.
 	/// </summary>
-	public virtual void Start()
+	public virtual void Awake()
 	{
 		mBulletLeftNum = mBulletMaxNum;
 	}

@@ -51,6 +51,7 @@ public class CombatTests
 		Assert.False(guns.EquipedGuns[1]);
 		guns.HaveGuns[20] = true;
 		guns.SetEZGun(1, 12);
+		EngineLoop.Step();
 		Assert.Equal(4, guns.EquipedGuns[1].GetComponentInChildren<WeaponGunsMax>().mBulletLeftNum);
 		guns.SetEZGun(1, 45);
 		Assert.Equal(new[] { 12, 45, -1 }, guns.EquipGunsNum);
@@ -65,6 +66,13 @@ public class CombatTests
 		WeaponGuns gun = guns.EquipedGuns[1].GetComponentInChildren<WeaponGuns>();
 		gun.UpLevel(3);
 		Assert.Equal(new[] { 21f, 12f, 0f }, new[] { gun.mDamagePerSecond, gun.mBulletMaxNum, gun.mWeaponTime });
+
+		guns.HaveGuns[16] = true;
+		guns.GunLevel[16] = 1;
+		guns.SetEZGun(2, 16);
+		EngineLoop.Step();
+		guns.AddGunLevel(16);
+		Assert.Equal(11, guns.EquipedGuns[2].GetComponentInChildren<WeaponGuns>().mBulletMaxNum);
 	}
 
 	[Fact]

@@ -21,7 +21,6 @@ public class HealthTests
 		item.TwentyPerHp = 1;
 		item.TwentyPerSpeed = 1;
 		item.AutoReLive = 1;
-		health.regenerateSpeed = 1;
 
 		health.OnDamage(-5, Vector3.zero);
 		health.OnDamage(85, Vector3.forward);

@@ -48,5 +48,8 @@ public class HudTests
 		Assert.Equal(0.25f, blood.fillAmount);
 		Assert.Equal(new[] { 76f, 59f, -60f, -1000f }, new[] { money[0].transform.localPosition.x, money[1].transform.localPosition.x, money[8].transform.localPosition.x, money[9].transform.localPosition.x });
 		Assert.Equal("s2", money[8].spriteName);
+		item.Money = 1300000000;
+		EngineLoop.Step();
+		Assert.Equal(new[] { 93f, -60f }, new[] { money[0].transform.localPosition.x, money[9].transform.localPosition.x });
 	}
 }

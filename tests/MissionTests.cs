@@ -516,7 +516,12 @@ public class MissionTests
 		Assert.True(waves[1].activeSelf);
 		Assert.EndsWith("第2波虫群正在进攻。", Text);
 		Object.Destroy(waves[1].transform.GetChild(0).GetChild(0).gameObject);
+		GameCtrl.DiedUIObj.SetActive(true);
 		EngineLoop.Run(3.1f);
+		Assert.False(lv7c.activeSelf);
+		Assert.EndsWith("第2波虫群正在进攻。", Text);
+		GameCtrl.DiedUIObj.SetActive(false);
+		EngineLoop.Run(0.1f);
 		Assert.True(lv7c.activeSelf);
 		Assert.False(lv7b);
 		Assert.Equal("虫群进攻已被阻挡，绝密资料下载完成。( 完成 )", Text);

@@ -66,9 +66,13 @@ public class PaidTests
 		levelUp.AddComponent<UIButton>();
 		levelUp.AddComponent<RMBForLevelUp>();
 		GameObject digits = Host.Make("Digits", Host.Make("Price", detail.gameObject));
-		UISprite units = Host.Make("RMBMoney0", digits).AddComponent<UISprite>();
-		units.atlas = Host.Atlas();
-		units.gameObject.AddComponent<RMBMoney0>();
+		UIAtlas atlas = Host.Atlas();
+		for (int i = 0; i < 4; i++)
+		{
+			GameObject digit = Host.Make("RMBMoney" + i, digits);
+			digit.AddComponent<UISprite>().atlas = atlas;
+			digit.AddComponent(System.Type.GetType("RMBMoney" + i + ", Game"));
+		}
 		GameObject prompt = Host.Make("RMBPrompt", store, false);
 		RMBBuyItemYesOrNo yes = Host.Make("Yes", prompt).AddComponent<RMBBuyItemYesOrNo>();
 		yes.obj = prompt;
@@ -98,6 +102,15 @@ public class PaidTests
 		MainGuns guns = GameCtrl.Player.GetComponent<MainGuns>();
 		Assert.True(detail.transform.Find("RMBForBuy").GetComponent<UIButton>().isEnabled);
 		Assert.Equal("s5", detail.gameObject.GetComponentInChildren<RMBMoney0>().GetComponent<UISprite>().spriteName);
+		Transform digits = detail.transform.Find("Price/Digits");
+		WeaponGuns prefab = guns.Guns[6].transform.Find("WeaponSlot").GetComponent<WeaponGuns>();
+		foreach ((float price, float[] xs) in new[] { (4f, new[] { -1000f, -1000f }), (15f, new[] { -16f, -1000f }), (1280f, new[] { -16f, -46f }) })
+		{
+			prefab.RMBForBuy = price;
+			EngineLoop.Step();
+			Assert.Equal(xs, new[] { digits.Find("RMBMoney1").localPosition.x, digits.Find("RMBMoney2").localPosition.x });
+		}
+		prefab.RMBForBuy = 4;
 
 		Host.Click(store.transform.Find("Gold1000"));
 		Assert.Equal("购买1000金币需要RMB 2 元", yes.transform.parent.Find("Label").GetComponent<UILabel>().text);

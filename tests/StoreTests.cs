@@ -213,6 +213,10 @@ public class StoreTests
 		detail.SetActive(true);
 		EngineLoop.Step();
 		Assert.False(levelUp.GetComponent<UIButton>().isEnabled);
+		detail.GetComponent<WeaponDetail>().index = 36;
+		detail.transform.Find("LevelUpPrompt").gameObject.SetActive(true);
+		EngineLoop.Step();
+		Assert.Equal("升级需要$: 300，金币不足！", detail.transform.Find("LevelUpPrompt/Descript").GetComponent<UILabel>().text);
 	}
 
 	[Fact]
