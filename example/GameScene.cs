@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Builds the objects the boot scene holds and GameCtrl.Awake looks up: the player with its 55 gun
-/// prefabs, the main camera, the four UI panels, the mission label and the GameCtrl object.
+/// prefabs, the main camera, the four UI panels, the mission label in the main UI and the GameCtrl object.
 /// </summary>
 public static class GameScene
 {
@@ -46,7 +46,8 @@ public static class GameScene
 			// "Camera/Anchor/Panel/GunType" finds theirs while they are shown.
 			foreach (string panel in new[] { "DiedUI", "EquipGunsUI", "Store", "MainUI" })
 				Panel(panel);
-			Make("MissionDescript", null).AddComponent<UILabel>();
+			// In the HUD that lasts across level loads.
+			Make("MissionDescript", GameObject.Find("MainUI/Camera/Anchor/Panel")).AddComponent<UILabel>();
 		});
 		return ctrl;
 	}

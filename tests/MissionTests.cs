@@ -94,6 +94,7 @@ public class MissionTests
 			lv1c.EndStatistics = stats;
 		});
 		Host.GunSlot(Host.Atlas());
+		Assert.True(GameCtrl.Mission.gameObject.activeInHierarchy);
 		Assert.Equal("请购买一把威力更大的散弹枪( 未完成 )", Text);
 		Assert.True(lv1a.Arrow3.activeSelf);
 

@@ -254,7 +254,7 @@ namespace UnityEngine
 	{
 		const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
-		public static GameObject Clone(GameObject source)
+		public static GameObject Clone(GameObject source, Action<Transform> place)
 		{
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
 			GameObject copy = null;
@@ -264,6 +264,7 @@ namespace UnityEngine
 				foreach (KeyValuePair<Object, Object> pair in map.ToArray())
 					if (pair.Key is Component c)
 						CopyFields(c, pair.Value, c.GetType(), map);
+				place?.Invoke(copy.transform);
 			});
 			copy.name = source.name + "(Clone)";
 			return copy;

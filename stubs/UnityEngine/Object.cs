@@ -35,20 +35,18 @@ namespace UnityEngine
 			GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
 			if (go) go.transform.root.gameObject.keepOnLoad = true;
 		}
-		public static Object Instantiate(Object original)
-		{
-			GameObject go = original as GameObject ?? ((Component)original).gameObject;
-			GameObject copy = Cloner.Clone(go);
-			if (original is Component c)
-				return copy.GetComponent(c.GetType());
-			return copy;
-		}
+		public static Object Instantiate(Object original) { return Instantiate(original, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			Object copy = Instantiate(original);
-			Transform t = (copy as GameObject ?? ((Component)copy).gameObject).transform;
-			t.position = position;
-			t.rotation = rotation;
+			return Instantiate(original, t => { t.position = position; t.rotation = rotation; });
+		}
+		/// <summary>The copy is placed before its Awake and OnEnable run, as in the engine.</summary>
+		static Object Instantiate(Object original, Action<Transform> place)
+		{
+			GameObject go = original as GameObject ?? ((Component)original).gameObject;
+			GameObject copy = Cloner.Clone(go, place);
+			if (original is Component c)
+				return copy.GetComponent(c.GetType());
 			return copy;
 		}
 		public static Object FindObjectOfType(Type type)
