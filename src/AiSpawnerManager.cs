@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Keeps the live enemies: the Health-carrying objects placed under it and what others push. Each
-/// frame it drops the destroyed and dead ones and marks the one nearest the player.
+/// Keeps the live enemies: the Health-carrying objects active under it, those released under it
+/// later included, and what others push. Each frame it drops the destroyed and dead ones and marks
+/// the one nearest the player.
 /// </summary>
 [System.Serializable]
 public class AiSpawnerManager : MonoBehaviour
@@ -12,6 +13,7 @@ public class AiSpawnerManager : MonoBehaviour
 
 	[HideInInspector]
 	public UnityScript.Lang.Array EnemyArray = new UnityScript.Lang.Array();
+	private System.Collections.Generic.HashSet<GameObject> kept = new System.Collections.Generic.HashSet<GameObject>();
 
 	public virtual void Awake()
 	{
@@ -21,6 +23,12 @@ public class AiSpawnerManager : MonoBehaviour
 
 	public virtual void Update()
 	{
+		// Enemies that became active under it since (a group or wave a level releases) join once.
+		for (int i = 0; i < EnemyArray.length; i++)
+			kept.Add((GameObject)EnemyArray[i]);
+		foreach (Health health in GetComponentsInChildren<Health>())
+			if (!health.dead && kept.Add(health.gameObject))
+				EnemyArray.Push(health.gameObject);
 		CloseTrans = null;
 		ClosePosition = Vector3.zero;
 		float closest = float.MaxValue;

@@ -123,5 +123,19 @@ public class CombatTests
 		EngineLoop.Step();
 		Assert.Equal(0, manager.EnemyArray.length);
 		Assert.Null(AiSpawnerManager.CloseTrans);
+
+		// A wave released under the AI later, straight to the right of the player, who walks right.
+		GameObject wave = Host.Make("Wave", ai, false);
+		Health drone = Enemy(wave, new Vector3(6, 0, 0));
+		wave.SetActive(true);
+		Input.Axes["Horizontal"] = 1;
+		EngineLoop.Step();
+		Input.Axes.Clear();
+		Assert.Equal(1, manager.EnemyArray.length);
+		Assert.Same(drone.transform, AiSpawnerManager.CloseTrans);
+		Assert.Equal(Vector3.right, GameCtrl.Player.transform.forward);
+		Input.ButtonsDown.Add(0);
+		EngineLoop.Run(1);
+		Assert.True(drone.dead);
 	}
 }

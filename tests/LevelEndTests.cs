@@ -30,6 +30,7 @@ public class LevelEndTests
 		stats.CheckPoint = Host.Make("CheckPoint").transform;
 		stats.CheckPoint.position = new Vector3(5, 0, 7);
 		stats.CameraTrans = Host.Make("CameraPoint").transform;
+		stats.CameraTrans.position = new Vector3(5, 10, 0);
 		return stats;
 	}
 
@@ -41,6 +42,7 @@ public class LevelEndTests
 		GameObject endUI = null, enemy = null;
 		Host.Load("Lv2_2a", () => stats = BuildEnd(out endUI, out enemy));
 		Assert.Equal(new Vector3(5, 0, 7), GameCtrl.Player.transform.position);
+		Assert.Equal(new Vector3(5, 10, 0), GameCtrl.MainCamera.transform.position);
 		EndUIStatistics.MonsterAmount = 10;
 		EndUIStatistics.GetMoney = 95;
 		EndUIStatistics.DestroyBox = 8;

@@ -49,6 +49,14 @@ public class TitleTests
 		Assert.Equal(new Vector3(1, 0, 2), data.posNew);
 		EngineLoop.Step();
 		Assert.Equal(Vector3.zero, data.posNew);
+		Transform player = GameCtrl.Player.transform, camera = GameCtrl.MainCamera.transform;
+		Vector3 from = player.position, offset = camera.position - from, way = new Vector3(2, 0, -3).normalized;
+		easyTouch.transform.position += new Vector3(2, 0, -3);
+		EngineLoop.Step();
+		EngineLoop.Step();
+		Assert.Equal(from + way * 5 / 30f, player.position);
+		Assert.Equal(way, player.forward);
+		Assert.Equal(player.position + offset, camera.position);
 
 		Host.Click(Host.Make("Exit").AddComponent<ExitGame>());
 		Assert.True(Application.quitRequested);
