@@ -82,7 +82,7 @@ public class BulletBomb : MonoBehaviour
 			
 			RaycastHit hit = new RaycastHit();
 			// Linecast over this frame's step so fast shells cannot pass through thin colliders.
-			Physics.Linecast(tempPos, tr.position, out hit);
+			Physics.Linecast(tempPos, tr.position, out hit, ~mIgnoreLayers.value);
 			
 			if(hit.transform)
 			{

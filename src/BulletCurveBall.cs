@@ -71,12 +71,12 @@ public class BulletCurveBall : MonoBehaviour
 				Spawner.Spawn(mExplosionPrefab, transform.position, transform.rotation);
 			// Range exhausted: explodes in the air where it is.
 			Bomb(transform.position);
+			return;
 		}
 		
 		RaycastHit hit = new RaycastHit();
-		Physics.Linecast(tempPos, tr.position, out hit);
+		Physics.Linecast(tempPos, tr.position, out hit, ~mIgnoreLayers.value);
 		
-		// A hit on the same frame as range running out can call Bomb a second time.
 		if(hit.transform)
 		{
 			Spawner.Destroy(gameObject);

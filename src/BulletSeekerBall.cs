@@ -183,11 +183,12 @@ public class BulletSeekerBall : MonoBehaviour
 			Spawner.Destroy(gameObject);
 			if (mExplosionPrefab)
 				Spawner.Spawn(mExplosionPrefab, transform.position, transform.rotation);
+			return;
 		}
 		
 		RaycastHit hit = new RaycastHit();
 		// Non-homing path explodes on the first hit along this frame's step.
-		Physics.Linecast(tempPos, tr.position, out hit);
+		Physics.Linecast(tempPos, tr.position, out hit, ~mIgnoreLayers.value);
 		
 		if(hit.transform)
 		{

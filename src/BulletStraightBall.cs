@@ -68,10 +68,11 @@ public class BulletStraightBall : MonoBehaviour
 				Spawner.Spawn(mExplosionPrefab, transform.position, transform.rotation);
 			// Range end triggers an area blast in place.
 			Bomb(transform.position);
+			return;
 		}
 		
 		RaycastHit hit = new RaycastHit();
-		Physics.Linecast(tempPos, tr.position, out hit);
+		Physics.Linecast(tempPos, tr.position, out hit, ~mIgnoreLayers.value);
 		
 		if(hit.transform)
 		{

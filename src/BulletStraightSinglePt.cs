@@ -33,6 +33,7 @@ public class BulletStraightSinglePt : MonoBehaviour
 		tr = transform;
 		dir = transform.forward;
 		spawnTime = Time.time;
+		disoftime = 0;
 	}
 
 	public virtual void Start()
@@ -70,6 +71,7 @@ public class BulletStraightSinglePt : MonoBehaviour
             }
 			Spawner.Destroy(gameObject);
 			if (mExplosionPrefab) Spawner.Spawn(mExplosionPrefab, transform.position, transform.rotation);
+			return;
 		}
 		RaycastHit hit;
 		hit = new RaycastHit();

@@ -12,7 +12,7 @@ public class DebuffDontMove : MonoBehaviour
 	private FreeMovementMotor motor ;
 	private NavMeshAgent Agent ;
 	
-	void  Start (){
+	void  Awake (){
 		motor = gameObject.GetComponent<FreeMovementMotor>();
 		if (!motor)
 		{
@@ -24,8 +24,7 @@ public class DebuffDontMove : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Unity calls OnEnable before Start, so on a first enable motor and Agent are still unset and
-	/// speed stays unchanged.
+	/// Awake has found the motor or Agent and read the unslowed speed, so a first enable stops too.
 	/// </summary>
 	void  OnEnable (){
 		if (Effect){
@@ -38,13 +37,10 @@ public class DebuffDontMove : MonoBehaviour
 		time = Time.time ;
 		if (motor)
 		{
-			// Speed is re-read on every enable so OnDisable restores the current value.
-			speed = motor.walkingSpeed;
 			motor.walkingSpeed = 0 ;
 		}
 		else if (Agent)
 		{
-			speed = Agent.speed;
 			Agent.speed = 0 ;
 		}
 	}
@@ -57,10 +53,13 @@ public class DebuffDontMove : MonoBehaviour
 				ParticleEmitter1.emit = false;
 			}
 		}
+		// A slow that is still running keeps its share of the speed.
+		DebuffSlowMove slow = GetComponent<DebuffSlowMove>();
+		float keep = (slow && slow.enabled) ? slow.percentMove : 1;
 		if (motor)
-			motor.walkingSpeed = speed ;
+			motor.walkingSpeed = speed * keep ;
 		else if (Agent)
-			Agent.speed = speed ;
+			Agent.speed = speed * keep ;
 	}
 	
 	void  Update (){

@@ -14,7 +14,7 @@ public class DebuffSlowMove : MonoBehaviour
 	private FreeMovementMotor motor ;
 	private NavMeshAgent Agent ;
 	
-	void  Start (){
+	void  Awake (){
 		motor = gameObject.GetComponent<FreeMovementMotor>();
 		if (!motor)
 		{
@@ -26,7 +26,7 @@ public class DebuffSlowMove : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Unity calls OnEnable before Start, so on a first enable motor and Agent are still unset.
+	/// Awake has found the motor or Agent and read the unslowed speed, so a first enable slows too.
 	/// </summary>
 	void  OnEnable (){
 		if (Effect){
@@ -37,17 +37,17 @@ public class DebuffSlowMove : MonoBehaviour
 			}
 		}
 		time = Time.time ;
+		// A stun that is still running keeps the unit still.
+		DebuffDontMove stun = GetComponent<DebuffDontMove>();
+		float keep = (stun && stun.enabled) ? 0 : percentMove;
 		if (motor)
 		{
-			// Saved before scaling so OnDisable restores the unslowed speed.
-			speed = motor.walkingSpeed;
 			// percentMove is the fraction of speed kept, not a percent: 0.4 turns 5 into 2.
-			motor.walkingSpeed = speed * percentMove ;
+			motor.walkingSpeed = speed * keep ;
 		}
 		else if (Agent)
 		{
-			speed = Agent.speed;
-			Agent.speed = speed * percentMove ;
+			Agent.speed = speed * keep ;
 		}
 	}
 	
@@ -59,10 +59,12 @@ public class DebuffSlowMove : MonoBehaviour
 				ParticleEmitter1.emit = false ;
 			}
 		}
+		DebuffDontMove stun = GetComponent<DebuffDontMove>();
+		float keep = (stun && stun.enabled) ? 0 : 1;
 		if (motor)
-			motor.walkingSpeed = speed ;
+			motor.walkingSpeed = speed * keep ;
 		else if (Agent)
-			Agent.speed = speed ;
+			Agent.speed = speed * keep ;
 	}
 	
 	void  Update (){

@@ -103,9 +103,8 @@ public class EZGun1Sprite:MonoBehaviour{
 						}
 						break;//No other button will be preesed at the same time
 					}
-					// Any touch outside the rect restarts the hold timer, even if another touch is
-					// still on the button.
-					time=Time.time;//Cancel long click when no touch here
+					// The hold timer restarts only when no touch at all is on the button.
+					if(i==tc-1)time=Time.time;//Cancel long click when no touch here
 				}
 			}
 			else time=Time.time;//Cancel long click when no touch here

@@ -86,8 +86,8 @@ public class EZGun3Sprite:MonoBehaviour{
 						}
 						break;
 					}
-					// A touch outside the rect restarts the hold timer.
-					time=Time.time;
+					// The hold timer restarts only when no touch at all is on the button.
+					if(i==tc-1)time=Time.time;
 				}
 			}
 			else time=Time.time;

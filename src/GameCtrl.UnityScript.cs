@@ -310,7 +310,7 @@ public class EndUIStatistics : MonoBehaviour
 		total+=6-i5;
 		// Each field is zero-padded to two digits. Values of 10 or more are printed in full.
 		int r_hour = (int)((Time.time-CompleteTime)/3600);
-		int r_min = (int)((Time.time-CompleteTime)/60);
+		int r_min = (int)((Time.time-CompleteTime)/60)%60;
 		int r_s = (int)((Time.time-CompleteTime)%60);
 		string strhour;
 		string strmin; 

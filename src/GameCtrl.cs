@@ -280,7 +280,7 @@ public class GameCtrl : MonoBehaviour
 	public static void UnLockLevel(String name)
 	{
 		
-		if(String.Compare(name, "Lv2_2a")== 0)
+		if(String.Compare(name, "Lv2_2a")== 0 || String.Compare(name, "Lv2_2b")== 0)
 		{
 			LockLevel[1] = true;	
 		}

@@ -242,7 +242,7 @@ public class MainGuns : MonoBehaviour
 				if (guns)
 				{
 					guns.mFiring = false;
-					guns.UpLevel(UsedGunLevel);
+					guns.UpLevel(GunLevel[index]);
 
 
 					foreach(GameObject obj in guns.mHideStuff)
@@ -252,7 +252,7 @@ public class MainGuns : MonoBehaviour
 				{
 					WeaponGunsMax gunMax = EquipedGuns[i].GetComponentInChildren<WeaponGunsMax>();
 					gunMax.mFiring = false;
-					gunMax.UpLevel(UsedGunLevel);
+					gunMax.UpLevel(GunLevel[index]);
 					
 					foreach(GameObject obj in gunMax.mHideStuff)
 						obj.SetActive(false);

@@ -9,9 +9,11 @@ public class StoreClose : MonoBehaviour {
 	public virtual void OnClick(){
 		GameCtrl.StoreUI.SetActive(false);
 		if(string.Compare(Application.loadedLevelName, "Lv0_1")==0){
-			// GameObject.Find only finds active objects, so "MainUIChooseLv" must be active when
-			// this runs.
-			GameObject obj = GameObject.Find("MainUIChooseLv");
+			// The level select is hidden while the store is open, and GameObject.Find skips
+			// inactive objects.
+			GameObject obj = null;
+			foreach (GameObject go in Resources.FindObjectsOfTypeAll(typeof(GameObject)))
+				if (go.name == "MainUIChooseLv") obj = go;
 			obj.SetActive(true);
 		}
 		else

@@ -20,8 +20,8 @@ public class TransferGate : MonoBehaviour
 			if (ActiveGate)
 			{
 				// Integer Random.Range excludes its upper bound, so with 4 targets the index is
-				// 0..2.
-				int index = Random.Range(0, GateTransform.Length - 1);
+				// 0..3.
+				int index = Random.Range(0, GateTransform.Length);
 				GameCtrl.Player.transform.position = GateTransform[index].position;
 				GameCtrl.Player.transform.rotation = GateTransform[index].rotation;
 

@@ -73,6 +73,11 @@ public class CombatTests
 		EngineLoop.Step();
 		guns.AddGunLevel(16);
 		Assert.Equal(11, guns.EquipedGuns[2].GetComponentInChildren<WeaponGuns>().mBulletMaxNum);
+
+		// A restart on slot 2 builds the guns before it at their own level 0, not at level 1.
+		GameCtrl.SaveAll();
+		Host.Start(true);
+		Assert.Equal(20, GameCtrl.Player.GetComponent<MainGuns>().EquipedGuns[1].GetComponentInChildren<WeaponGuns>().mDamagePerSecond);
 	}
 
 	[Fact]

@@ -35,4 +35,39 @@ public class DebuffTests
 		Assert.Equal(80, health.health);
 		Assert.False(drain.enabled);
 	}
+
+	[Fact]
+	public void StunAndSlowWorkOnTheirFirstEnableAndTogetherRestoreTheSpeedWhenBothEnd()
+	{
+		Host.Start();
+		GameObject enemy = Host.Make("Enemy", null, false);
+		FreeMovementMotor motor = enemy.AddComponent<FreeMovementMotor>();
+		DebuffDontMove stun = enemy.AddComponent<DebuffDontMove>();
+		DebuffSlowMove slow = enemy.AddComponent<DebuffSlowMove>();
+		stun.enabled = slow.enabled = false;
+		enemy.SetActive(true);
+		EngineLoop.Step();
+
+		slow.StopTime = 1;
+		slow.percentMove = 0.4f;
+		slow.enabled = true;
+		Assert.Equal(2, motor.walkingSpeed);
+		stun.StopTime = 1.5f;
+		stun.enabled = true;
+		Assert.Equal(0, motor.walkingSpeed);
+		EngineLoop.Run(1.2f);
+		Assert.Equal(0, motor.walkingSpeed);
+		EngineLoop.Run(0.5f);
+		Assert.Equal(5, motor.walkingSpeed);
+
+		stun.StopTime = 1;
+		stun.enabled = true;
+		slow.StopTime = 2;
+		slow.enabled = true;
+		Assert.Equal(0, motor.walkingSpeed);
+		EngineLoop.Run(1.2f);
+		Assert.Equal(2, motor.walkingSpeed);
+		EngineLoop.Run(1);
+		Assert.Equal(5, motor.walkingSpeed);
+	}
 }

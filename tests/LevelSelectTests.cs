@@ -80,6 +80,11 @@ public class LevelSelectTests
 		Host.Click(real.UnLockDOL);
 		Assert.Equal(3000, item.Money);
 		Assert.True(GameCtrl.LockLevel[2]);
+		slots[1].UnLockDOL = 1000;
+		Host.Click(slots[1]);
+		Host.Click(real.UnLockDOL);
+		Assert.Equal(2000, item.Money);
+		Assert.True(GameCtrl.LockLevel[1]);
 
 		Host.Click(slots[6]);
 		Assert.Equal(25, AndroidJavaObject.Orders[0]);

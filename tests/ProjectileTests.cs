@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -67,5 +68,36 @@ public class ProjectileTests
 		Assert.False(miss);
 		Assert.Equal("未命中", popup.GetComponent<UILabel>().text);
 		Assert.Equal(920, health.health);
+
+		// A shell passes colliders on its ignored layers.
+		GameObject shield = Host.Make("Shield");
+		shield.layer = 8;
+		shield.transform.position = new Vector3(0, 0, 2);
+		shield.AddComponent<BoxCollider>();
+		foreach (Type kind in new[] { typeof(BulletStraightBall), typeof(BulletCurveBall), typeof(BulletBomb) })
+		{
+			GameObject shot = Shot(kind, 10, Vector3.zero);
+			((dynamic)shot.GetComponent(kind)).mIgnoreLayers = (LayerMask)(1 << 8);
+			EngineLoop.Run(1);
+		}
+		Assert.Equal(890, health.health);
+
+		// A shot whose range ends on the frame that it hits explodes once.
+		ai.GetComponent<AiSpawnerManager>().clear();
+		GameObject boom = Host.Make("Boom", GameScene.Prefabs);
+		Health crate = Host.Make("Crate").AddComponent<Health>();
+		crate.gameObject.AddComponent<BoxCollider>();
+		crate.transform.position = new Vector3(0, 0, 5);
+		crate.maxHealth = crate.health = 1000;
+		EngineLoop.Step();
+		foreach (Type kind in new[] { typeof(BulletStraightBall), typeof(BulletCurveBall), typeof(BulletSeekerBall), typeof(BulletStraightSinglePt) })
+		{
+			GameObject shot = Shot(kind, 10, new Vector3(0, 0, 4.2f));
+			shot.GetComponent<Bullet>().mDistance = 0;
+			((dynamic)shot.GetComponent(kind)).mExplosionPrefab = boom;
+			EngineLoop.Run(0.5f);
+		}
+		Assert.Equal(980, crate.health);
+		Assert.Equal(4, Resources.FindObjectsOfTypeAll(typeof(GameObject)).Count(o => o.name == "Boom(Clone)"));
 	}
 }

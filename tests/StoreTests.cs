@@ -124,6 +124,7 @@ public class StoreTests
 		Assert.True(lvStore.activeSelf && !choose.activeSelf);
 		Host.Click(lvClose);
 		Assert.True(choose.activeSelf && !lvStore.activeSelf);
+		choose.SetActive(false);
 		GameCtrl.StoreUI.SetActive(true);
 		Host.Click(GameCtrl.StoreUI.transform.Find("Close"));
 		Assert.True(choose.activeSelf);

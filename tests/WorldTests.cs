@@ -43,6 +43,17 @@ public class WorldTests
 		GameCtrl.Player.transform.position = new Vector3(0, 0, 0);
 		EngineLoop.Step();
 		Assert.True(b.ActiveGate);
+		bool toA = false, toB = false;
+		for (int i = 0; i < 40 && !(toA && toB); i++)
+		{
+			GameCtrl.Player.transform.position = new Vector3(40, 0, 0);
+			EngineLoop.Step();
+			toA |= GameCtrl.Player.transform.position.x == 20;
+			toB |= GameCtrl.Player.transform.position.x == 40;
+			GameCtrl.Player.transform.position = Vector3.zero;
+			EngineLoop.Step();
+		}
+		Assert.True(toA && toB);
 
 		GameCtrl.MainCamera.transform.position = new Vector3(0, 0, 10);
 		source.rotation = Quaternion.Euler(0, 30, 0);

@@ -60,6 +60,16 @@ namespace UnityEngine
 		}
 	}
 
+	public static class Resources
+	{
+		/// <summary>Every live object of the type, active or not.</summary>
+		public static Object[] FindObjectsOfTypeAll(Type type)
+		{
+			return EngineLoop.Objects.SelectMany(go => new Object[] { go }.Concat(go.components))
+				.Where(o => !o.destroyed && type.IsInstanceOfType(o)).ToArray();
+		}
+	}
+
 	public sealed class GameObject : Object
 	{
 		public string tag = "Untagged";
