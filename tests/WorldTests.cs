@@ -23,7 +23,7 @@ public class WorldTests
 			b = Gate("GateB", 40);
 			Transform bTarget = Host.Make("Target", b.gameObject).transform;
 			bTarget.position = new Vector3(40, 0, 0);
-			a.GateTransform = new[] { bTarget, Host.Make("Unused", b.gameObject).transform };
+			a.GateTransform = new[] { bTarget };
 			b.GateTransform = new[] { Host.Make("Target", a.gameObject).transform, bTarget };
 			b.GateTransform[0].position = new Vector3(20, 0, 0);
 			looker = Host.Make("Sign").transform;
