@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class DOLMoney0 : MonoBehaviour {
-	private UISprite Gold0;
+	private UISprite Gold;
 	private MainGuns gun;
 	private WeaponDetail detail;
 	
@@ -9,7 +9,7 @@ public class DOLMoney0 : MonoBehaviour {
 	void  Start (){
 	      gun = GameCtrl.Player.GetComponent<MainGuns>();
 		  detail = transform.parent.parent.parent.gameObject.GetComponent<WeaponDetail>();
-		  Gold0 = gameObject.GetComponent<UISprite>();
+		  Gold = gameObject.GetComponent<UISprite>();
 	}
 	
 	public int GetCount(int num){
@@ -39,7 +39,7 @@ public class DOLMoney0 : MonoBehaviour {
 		}
 		
 		int i = num%10;
-		Gold0.spriteName = Gold0.atlas.spriteList[i+1].name;
+		Gold.spriteName = Gold.atlas.spriteList[i+1].name;
 		int count = GetCount(num);
 		gameObject.transform.localPosition = new Vector3(29,0,0);
 	}

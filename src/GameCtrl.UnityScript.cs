@@ -16,9 +16,9 @@ public class AutoReliveShi : MonoBehaviour
 	public void Update () 
 	{
 		// Shows the tens digit of AutoReLive, with no modulo. For example, 37 gives sprite 3.
-		int one = item.AutoReLive;
-		int three = one/10;
-		Shi.spriteName=Shi.atlas.spriteList[three].name; 
+		int value = item.AutoReLive;
+		int digit = value/10;
+		Shi.spriteName=Shi.atlas.spriteList[digit].name; 
 	}
 }
 
@@ -36,9 +36,9 @@ public class AutoSpeedGe : MonoBehaviour
 	public void Update () 
 	{
 		// Shows the units digit of TwentyPerSpeed. For example, 37 gives 7.
-		int one = item.TwentyPerSpeed;
-		int three = one%10;
-		Ge.spriteName=Ge.atlas.spriteList[three].name; 
+		int value = item.TwentyPerSpeed;
+		int digit = value%10;
+		Ge.spriteName=Ge.atlas.spriteList[digit].name; 
 	}
 }
 
@@ -56,9 +56,9 @@ public class AutoSpeedShi : MonoBehaviour
 	public void Update () 
 	{
 		// Shows the tens digit of TwentyPerSpeed, with no modulo.
-		int one = item.TwentyPerSpeed;
-		int two = one/10;
-		Shi.spriteName=Shi.atlas.spriteList[two].name; 
+		int value = item.TwentyPerSpeed;
+		int digit = value/10;
+		Shi.spriteName=Shi.atlas.spriteList[digit].name; 
 	}
 }
 
@@ -447,19 +447,19 @@ public class MainExpUI : MonoBehaviour
 public class MainHpBai : MonoBehaviour
 {
 	private Health Hp;
-	private UISprite HpGe;
+	private UISprite HpBai;
 	public void Start()
 	{
 		GameObject p = GameCtrl.Player;
 		Hp=p.GetComponent<Health>();
-		HpGe=gameObject.GetComponent<UISprite>();
+		HpBai=gameObject.GetComponent<UISprite>();
 	}
 	public void Update()
 	{
 		// Shows the hundreds digit of health truncated to int. For example, 257 gives 2.
-		int one = (int)Hp.health;
-		int three = (one/100)%10;
-		HpGe.spriteName=HpGe.atlas.spriteList[three].name; 
+		int value = (int)Hp.health;
+		int digit = (value/100)%10;
+		HpBai.spriteName=HpBai.atlas.spriteList[digit].name; 
 	}
 }
 
@@ -477,9 +477,9 @@ public class MainHpGe : MonoBehaviour
 	public void Update()
 	{
 		// Shows the units digit of health. For example, 257 gives 7.
-		int one = (int)Hp.health;
-		int three = one%10;
-		HpGe.spriteName=HpGe.atlas.spriteList[three].name; 
+		int value = (int)Hp.health;
+		int digit = value%10;
+		HpGe.spriteName=HpGe.atlas.spriteList[digit].name; 
 	}
 }
 
@@ -487,19 +487,19 @@ public class MainHpGe : MonoBehaviour
 public class MainHpShi : MonoBehaviour
 {
 	private Health Hp;
-	private UISprite HpGe;
+	private UISprite HpShi;
 	public void Start()
 	{
 		GameObject p = GameCtrl.Player;
 		Hp=p.GetComponent<Health>();
-		HpGe=gameObject.GetComponent<UISprite>();
+		HpShi=gameObject.GetComponent<UISprite>();
 	}
 	public void Update()
 	{
 		// Shows the tens digit of health. For example, 257 gives 5.
-		int one = (int)Hp.health;
-		int two = (one/10)%10;
-		HpGe.spriteName=HpGe.atlas.spriteList[two].name; 
+		int value = (int)Hp.health;
+		int digit = (value/10)%10;
+		HpShi.spriteName=HpShi.atlas.spriteList[digit].name; 
 	}
 }
 
@@ -518,9 +518,9 @@ public class MainLevelGe : MonoBehaviour
 	{
 		// The level is shown one higher than the stored value. For example, a stored 0 displays as
 		// 1.
-		int one = Exp.level+1;
-		int three = one%10;
-		LvGe.spriteName=LvGe.atlas.spriteList[three].name; 
+		int value = Exp.level+1;
+		int digit = value%10;
+		LvGe.spriteName=LvGe.atlas.spriteList[digit].name; 
 	}
 }
 
@@ -538,9 +538,9 @@ public class MainLevelShi : MonoBehaviour
 	public void Update()
 	{
 		// Shows the tens digit of level+1. For example, a stored 14 displays as 1 here.
-		int one = Exp.level+1;
-		int two = one/10;
-		LvShi.spriteName=LvShi.atlas.spriteList[two].name; 
+		int value = Exp.level+1;
+		int digit = value/10;
+		LvShi.spriteName=LvShi.atlas.spriteList[digit].name; 
 	}
 }
 
@@ -552,13 +552,13 @@ public class Money0 : MonoBehaviour
 	/// </summary>
 	private Array pos=new Array(10);
 	private MainItem Item;
-	private UISprite Gold0;
+	private UISprite Gold;
 
 	public void Start()
 	{
 		GameObject p = GameCtrl.Player;
 		Item=p.GetComponent<MainItem>();
-		Gold0=gameObject.GetComponent<UISprite>();
+		Gold=gameObject.GetComponent<UISprite>();
 		
 		for(int i=0;i<pos.length;i++)
 		{
@@ -590,13 +590,13 @@ public class Money0 : MonoBehaviour
 	/// </summary>
 	public void Update()
 	{
-		int one = Item.Money;
+		int value = Item.Money;
 		
-		int three = one%10;
+		int digit = value%10;
 		// Digit d uses sprite index d+1 in this atlas, not d.
-		Gold0.spriteName=Gold0.atlas.spriteList[three+1].name;
-		int two = GetCount(one);
-		gameObject.transform.localPosition=new Vector3(System.Convert.ToSingle(pos[two-1]),0,0);
+		Gold.spriteName=Gold.atlas.spriteList[digit+1].name;
+		int count = GetCount(value);
+		gameObject.transform.localPosition=new Vector3(System.Convert.ToSingle(pos[count-1]),0,0);
 	}
 }
 
@@ -605,12 +605,12 @@ public class Money1 : MonoBehaviour
 {
 	private Array pos=new Array(9);
 	private MainItem Item;
-	private UISprite Gold0;
+	private UISprite Gold;
 	public void Start()
 	{
 		GameObject p = GameCtrl.Player;
 		Item=p.GetComponent<MainItem>();
-		Gold0=gameObject.GetComponent<UISprite>();
+		Gold=gameObject.GetComponent<UISprite>();
 	
 		for(int i=0;i<pos.length;i++)
 		{
@@ -636,15 +636,15 @@ public class Money1 : MonoBehaviour
 	/// </summary>
 	public void Update()
 	{
-		int one = Item.Money;
-		int two = (one/10)%10;
-		int c = GetCount(one);
-		if (c>1)
+		int value = Item.Money;
+		int digit = (value/10)%10;
+		int count = GetCount(value);
+		if (count>1)
 		{
-			Gold0.spriteName=Gold0.atlas.spriteList[two+1].name;
-			// This is slot c-2, one step left of the units digit. For example, with 345 it is
+			Gold.spriteName=Gold.atlas.spriteList[digit+1].name;
+			// This is slot count-2, one step left of the units digit. For example, with 345 it is
 			// pos[1] = -43.
-			gameObject.transform.localPosition=new Vector3(System.Convert.ToSingle(pos[c-2]),0,0);
+			gameObject.transform.localPosition=new Vector3(System.Convert.ToSingle(pos[count-2]),0,0);
 		}
 		else
 			gameObject.transform.localPosition=new Vector3(-1000,0,0);
@@ -656,12 +656,12 @@ public class Money2 : MonoBehaviour
 {
 	private Array pos=new Array(9);
 	private MainItem Item;
-	private UISprite Gold0;
+	private UISprite Gold;
 	public void Start()
 	{
 		GameObject p = GameCtrl.Player;
 		Item=p.GetComponent<MainItem>();
-		Gold0=gameObject.GetComponent<UISprite>();
+		Gold=gameObject.GetComponent<UISprite>();
 		
 		for(int i=0;i<pos.length;i++)
 		{
@@ -682,17 +682,17 @@ public class Money2 : MonoBehaviour
 		return i;
 	}
 	/// <summary>
-	/// Shows the hundreds digit only for three or more digits. It sits at pos[c-3].
+	/// Shows the hundreds digit only for three or more digits. It sits at pos[count-3].
 	/// </summary>
 	public void Update()
 	{
-		int one = Item.Money;
-		int two = (one/100)%10;
-		int c = GetCount(one);
-		if (c>2)
+		int value = Item.Money;
+		int digit = (value/100)%10;
+		int count = GetCount(value);
+		if (count>2)
 		{
-			Gold0.spriteName=Gold0.atlas.spriteList[two+1].name;
-			gameObject.transform.localPosition=new Vector3(System.Convert.ToSingle(pos[c-3]),0,0);
+			Gold.spriteName=Gold.atlas.spriteList[digit+1].name;
+			gameObject.transform.localPosition=new Vector3(System.Convert.ToSingle(pos[count-3]),0,0);
 		}
 		else
 			gameObject.transform.localPosition=new Vector3(-1000,0,0);
@@ -704,12 +704,12 @@ public class Money3 : MonoBehaviour
 {
 	private Array pos=new Array(9);
 	private MainItem Item;
-	private UISprite Gold0;
+	private UISprite Gold;
 	public void Start()
 	{
 		GameObject p = GameCtrl.Player;
 		Item=p.GetComponent<MainItem>();
-		Gold0=gameObject.GetComponent<UISprite>();
+		Gold=gameObject.GetComponent<UISprite>();
 			
 		for(int i=0;i<pos.length;i++)
 		{
@@ -730,17 +730,17 @@ public class Money3 : MonoBehaviour
 		return i;
 	}
 	/// <summary>
-	/// Shows the thousands digit for four or more digits, at pos[c-4].
+	/// Shows the thousands digit for four or more digits, at pos[count-4].
 	/// </summary>
 	public void Update()
 	{
-		int one = Item.Money;
-		int two = (one/1000)%10;
-		int c = GetCount(one);
-		if (c>3)
+		int value = Item.Money;
+		int digit = (value/1000)%10;
+		int count = GetCount(value);
+		if (count>3)
 		{
-			Gold0.spriteName=Gold0.atlas.spriteList[two+1].name;
-			gameObject.transform.localPosition=new Vector3(System.Convert.ToSingle(pos[c-4]),0,0);
+			Gold.spriteName=Gold.atlas.spriteList[digit+1].name;
+			gameObject.transform.localPosition=new Vector3(System.Convert.ToSingle(pos[count-4]),0,0);
 		}
 		else
 			gameObject.transform.localPosition=new Vector3(-1000,0,0);
@@ -752,12 +752,12 @@ public class Money4 : MonoBehaviour
 {
 	private Array pos=new Array(9);
 	private MainItem Item;
-	private UISprite Gold0;
+	private UISprite Gold;
 	public void Start()
 	{
 		GameObject p = GameCtrl.Player;
 		Item=p.GetComponent<MainItem>();
-		Gold0=gameObject.GetComponent<UISprite>();
+		Gold=gameObject.GetComponent<UISprite>();
 			
 		for(int i=0;i<pos.length;i++)
 		{
@@ -778,17 +778,17 @@ public class Money4 : MonoBehaviour
 		return i;
 	}
 	/// <summary>
-	/// Shows the ten-thousands digit for five or more digits, at pos[c-5].
+	/// Shows the ten-thousands digit for five or more digits, at pos[count-5].
 	/// </summary>
 	public void Update()
 	{
-		int one = Item.Money;
-		int two = (one/10000)%10;
-		int c = GetCount(one);
-		if (c>4)
+		int value = Item.Money;
+		int digit = (value/10000)%10;
+		int count = GetCount(value);
+		if (count>4)
 		{
-			Gold0.spriteName=Gold0.atlas.spriteList[two+1].name;
-			gameObject.transform.localPosition=new Vector3(System.Convert.ToSingle(pos[c-5]),0,0);
+			Gold.spriteName=Gold.atlas.spriteList[digit+1].name;
+			gameObject.transform.localPosition=new Vector3(System.Convert.ToSingle(pos[count-5]),0,0);
 		}
 		else
 			gameObject.transform.localPosition=new Vector3(-1000,0,0);
@@ -800,12 +800,12 @@ public class Money5 : MonoBehaviour
 {
 	private Array pos=new Array(9);
 	private MainItem Item;
-	private UISprite Gold0;
+	private UISprite Gold;
 	public void Start()
 	{
 		GameObject p = GameCtrl.Player;
 		Item=p.GetComponent<MainItem>();
-		Gold0=gameObject.GetComponent<UISprite>();
+		Gold=gameObject.GetComponent<UISprite>();
 		
 		for(int i=0;i<pos.length;i++)
 		{
@@ -830,13 +830,13 @@ public class Money5 : MonoBehaviour
 	/// </summary>
 	public void Update()
 	{
-		int one = Item.Money;
-		int two = (one/100000)%10;
-		int c = GetCount(one);
-		if (c>5)
+		int value = Item.Money;
+		int digit = (value/100000)%10;
+		int count = GetCount(value);
+		if (count>5)
 		{
-			Gold0.spriteName=Gold0.atlas.spriteList[two+1].name;
-			gameObject.transform.localPosition=new Vector3(System.Convert.ToSingle(pos[c-6]),0,0);
+			Gold.spriteName=Gold.atlas.spriteList[digit+1].name;
+			gameObject.transform.localPosition=new Vector3(System.Convert.ToSingle(pos[count-6]),0,0);
 		}
 		else
 			gameObject.transform.localPosition=new Vector3(-1000,0,0);
@@ -848,12 +848,12 @@ public class Money6 : MonoBehaviour
 {
 	private Array pos=new Array(9);
 	private MainItem Item;
-	private UISprite Gold0;
+	private UISprite Gold;
 	public void Start()
 	{
 		GameObject p = GameCtrl.Player;
 		Item=p.GetComponent<MainItem>();
-		Gold0=gameObject.GetComponent<UISprite>();
+		Gold=gameObject.GetComponent<UISprite>();
 		
 		for(int i=0;i<pos.length;i++)
 		{
@@ -878,13 +878,13 @@ public class Money6 : MonoBehaviour
 	/// </summary>
 	public void Update()
 	{
-		int one = Item.Money;
-		int two = (one/1000000)%10;
-		int c = GetCount(one);
-		if (c>6)
+		int value = Item.Money;
+		int digit = (value/1000000)%10;
+		int count = GetCount(value);
+		if (count>6)
 		{
-			Gold0.spriteName=Gold0.atlas.spriteList[two+1].name;
-			gameObject.transform.localPosition=new Vector3(System.Convert.ToSingle(pos[c-7]),0,0);
+			Gold.spriteName=Gold.atlas.spriteList[digit+1].name;
+			gameObject.transform.localPosition=new Vector3(System.Convert.ToSingle(pos[count-7]),0,0);
 		}
 		else
 			gameObject.transform.localPosition=new Vector3(-1000,0,0);
@@ -896,12 +896,12 @@ public class Money7 : MonoBehaviour
 {
 	private Array pos=new Array(9);
 	private MainItem Item;
-	private UISprite Gold0;
+	private UISprite Gold;
 	public void Start()
 	{
 		GameObject p = GameCtrl.Player;
 		Item=p.GetComponent<MainItem>();
-		Gold0=gameObject.GetComponent<UISprite>();
+		Gold=gameObject.GetComponent<UISprite>();
 		
 		for(int i=0;i<pos.length;i++)
 		{
@@ -926,13 +926,13 @@ public class Money7 : MonoBehaviour
 	/// </summary>
 	public void Update()
 	{
-		int one = Item.Money;
-		int two = (one/10000000)%10;
-		int c = GetCount(one);
-		if (c>7)
+		int value = Item.Money;
+		int digit = (value/10000000)%10;
+		int count = GetCount(value);
+		if (count>7)
 		{
-			Gold0.spriteName=Gold0.atlas.spriteList[two+1].name;
-			gameObject.transform.localPosition=new Vector3(System.Convert.ToSingle(pos[c-8]),0,0);
+			Gold.spriteName=Gold.atlas.spriteList[digit+1].name;
+			gameObject.transform.localPosition=new Vector3(System.Convert.ToSingle(pos[count-8]),0,0);
 		}
 		else
 			gameObject.transform.localPosition=new Vector3(-1000,0,0);
@@ -944,12 +944,12 @@ public class Money8 : MonoBehaviour
 {
 	private Array pos=new Array(9);
 	private MainItem Item;
-	private UISprite Gold0;
+	private UISprite Gold;
 	public void Start()
 	{
 		GameObject p = GameCtrl.Player;
 		Item=p.GetComponent<MainItem>();
-		Gold0=gameObject.GetComponent<UISprite>();
+		Gold=gameObject.GetComponent<UISprite>();
 		
 		for(int i=0;i<pos.length;i++)
 		{
@@ -974,13 +974,13 @@ public class Money8 : MonoBehaviour
 	/// </summary>
 	public void Update()
 	{
-		int one = Item.Money;
-		int two = (one/100000000)%10;
-		int c = GetCount(one);
-		if (c>8)
+		int value = Item.Money;
+		int digit = (value/100000000)%10;
+		int count = GetCount(value);
+		if (count>8)
 		{
-			Gold0.spriteName=Gold0.atlas.spriteList[two+1].name;
-			gameObject.transform.localPosition=new Vector3(System.Convert.ToSingle(pos[c-9]),0,0);
+			Gold.spriteName=Gold.atlas.spriteList[digit+1].name;
+			gameObject.transform.localPosition=new Vector3(System.Convert.ToSingle(pos[count-9]),0,0);
 		}
 		else
 			gameObject.transform.localPosition=new Vector3(-1000,0,0);
@@ -992,12 +992,12 @@ public class Money9 : MonoBehaviour
 {
 	private Array pos=new Array(9);
 	private MainItem Item;
-	private UISprite Gold0;
+	private UISprite Gold;
 	public void Start()
 	{
 		GameObject p = GameCtrl.Player;
 		Item=p.GetComponent<MainItem>();
-		Gold0=gameObject.GetComponent<UISprite>();
+		Gold=gameObject.GetComponent<UISprite>();
 		
 		for(int i=0;i<pos.length;i++)
 		{
@@ -1019,13 +1019,13 @@ public class Money9 : MonoBehaviour
 	}
 	public void Update()
 	{
-		int one = Item.Money;
-		int two = (one/1000000000)%10;
-		int c = GetCount(one);
-		if (c>9)
+		int value = Item.Money;
+		int digit = (value/1000000000)%10;
+		int count = GetCount(value);
+		if (count>9)
 		{
-			Gold0.spriteName=Gold0.atlas.spriteList[two+1].name;
-			gameObject.transform.localPosition=new Vector3(System.Convert.ToSingle(pos[c-10]),0,0);
+			Gold.spriteName=Gold.atlas.spriteList[digit+1].name;
+			gameObject.transform.localPosition=new Vector3(System.Convert.ToSingle(pos[count-10]),0,0);
 		}
 		else
 			gameObject.transform.localPosition=new Vector3(-1000,0,0);

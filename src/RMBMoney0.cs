@@ -6,7 +6,7 @@ using UnityEngine;
 [System.Serializable]
 public class RMBMoney0 : MonoBehaviour {
 
-	UISprite Gold0;
+	UISprite Gold;
 	MainGuns gun;
 	WeaponDetail detail;
 	// Use this for initialization
@@ -14,7 +14,7 @@ public class RMBMoney0 : MonoBehaviour {
 		GameObject obj = GameCtrl.Player;
 		gun = obj.GetComponent<MainGuns>();	
 		detail = gameObject.transform.parent.parent.parent.gameObject.GetComponent<WeaponDetail>();		
-		Gold0 = gameObject.GetComponent<UISprite>();
+		Gold = gameObject.GetComponent<UISprite>();
 	}
 	
 	/// <summary>
@@ -54,7 +54,7 @@ public class RMBMoney0 : MonoBehaviour {
         addnum = (num % 10);
         // Atlas sprite i+1 shows digit i, so the atlas must list the digit sprites in order
         // starting at position 1.
-        Gold0.spriteName = Gold0.atlas.spriteList[addnum + 1].name;	
+        Gold.spriteName = Gold.atlas.spriteList[addnum + 1].name;	
         int count = GetCount(num);
 		//取消位置偏移
         gameObject.transform.localPosition = new Vector3(-1, 0, 0);

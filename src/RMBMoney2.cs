@@ -6,7 +6,7 @@ using UnityEngine;
 [System.Serializable]
 public class RMBMoney2 : MonoBehaviour {
 
-	UISprite Gold0;
+	UISprite Gold;
 	MainGuns gun;
 	WeaponDetail detail;
 	// Use this for initialization
@@ -14,7 +14,7 @@ public class RMBMoney2 : MonoBehaviour {
 		GameObject obj = GameCtrl.Player;
 		gun = obj.GetComponent<MainGuns>();	
 		detail = gameObject.transform.parent.parent.parent.gameObject.GetComponent<WeaponDetail>();		
-		Gold0 = gameObject.GetComponent<UISprite>();
+		Gold = gameObject.GetComponent<UISprite>();
 	}
 	
 	/// <summary>
@@ -52,7 +52,7 @@ public class RMBMoney2 : MonoBehaviour {
         // Hundreds digit, for example 1234 gives 2.
         addnum = (num / 100 % 10);
         //第二、三、四位换图
-        Gold0.spriteName = Gold0.atlas.spriteList[addnum + 1].name;	
+        Gold.spriteName = Gold.atlas.spriteList[addnum + 1].name;	
         int count = GetCount(num);
 		// Shown at x -46 for prices of three or more digits, for example 500. Otherwise it is
 		// parked at x -1000.
