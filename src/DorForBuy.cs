@@ -24,21 +24,21 @@ public class DorForBuy : MonoBehaviour {
 		// Each gun entry must have a "WeaponSlot" child holding either WeaponGuns or
 		// WeaponGunsMax.
 		GameObject weapon = gun.Guns[type].transform.Find("WeaponSlot").gameObject;
-		WeaponGuns DofBuy = weapon.GetComponent<WeaponGuns>();
+		WeaponGuns weaponGun = weapon.GetComponent<WeaponGuns>();
 		UIButton btn = this.gameObject.GetComponent<UIButton>();
 		btn.isEnabled=true;
-		WeaponGunsMax DofBuyMax;
+		WeaponGunsMax weaponGunMax;
 		// Reset to the visible x every frame, so the hide below only lasts while the price is 0.
 		transform.localPosition=new Vector3(-80,transform.localPosition.y,transform.localPosition.z);
-		if(DofBuy){
-			if(DofBuy.DOLForBuy==0){
+		if(weaponGun){
+			if(weaponGun.DOLForBuy==0){
 				// A zero price moves the button far off-screen instead of deactivating it.
 				transform.localPosition=new Vector3(-8000,transform.localPosition.y,transform.localPosition.z);
 			}
 		}
 		else{			
-			DofBuyMax = weapon.GetComponent<WeaponGunsMax>();
-			if(DofBuyMax.DOLForBuy==0){
+			weaponGunMax = weapon.GetComponent<WeaponGunsMax>();
+			if(weaponGunMax.DOLForBuy==0){
 				transform.localPosition=new Vector3(-8000,transform.localPosition.y,transform.localPosition.z);
 			}
 		}	

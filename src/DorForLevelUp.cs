@@ -22,22 +22,22 @@ public class DorForLevelUp : MonoBehaviour
 		int index = detail.index;
 		GameObject child = gun.Guns[index].transform.Find("WeaponSlot").gameObject;
 		int Level = gun.GunLevel[index];
-        WeaponGuns gunRenameContorl = child.GetComponent<WeaponGuns>();
+        WeaponGuns weaponGun = child.GetComponent<WeaponGuns>();
 		UIButton selfBut=gameObject.GetComponent<UIButton>();
 		selfBut.isEnabled = true;
 		// Level-up is turned off at weapon level 3 or higher, and when the first level-up price is
 		// 0.
 		if(gun.GunLevel[index] >= 3)
 			selfBut.isEnabled = false;
-        else if (gunRenameContorl)
+        else if (weaponGun)
         {
-            if (gunRenameContorl.DOLForLevelUp[0] == 0)
+            if (weaponGun.DOLForLevelUp[0] == 0)
                 selfBut.isEnabled = false;
         }
         else
         {
-            WeaponGunsMax gunMaxContorl = child.GetComponent<WeaponGunsMax>();
-            if (gunMaxContorl.DOLForLevelUp[0] == 0)
+            WeaponGunsMax weaponGunMax = child.GetComponent<WeaponGunsMax>();
+            if (weaponGunMax.DOLForLevelUp[0] == 0)
                 selfBut.isEnabled = false;
         }
 

@@ -19,37 +19,37 @@ public class EBulletNum : MonoBehaviour
 	{
 		int index = detail.index;
 		GameObject child = gun.Guns[index].transform.Find("WeaponSlot").gameObject;
-        WeaponGuns gunRenameContorl = child.GetComponent<WeaponGuns>();
+        WeaponGuns weaponGun = child.GetComponent<WeaponGuns>();
 		UILabel gunBulletNum = gameObject.GetComponent<UILabel>();
 		int theValue = 0;
 		int level = 0;
         // Shown capacity is the base plus each bonus of type 1 from the upgrade steps already
         // taken; with base 30 and a step of +10, level 1 shows 40.
-        if (gunRenameContorl)
+        if (weaponGun)
         {
-            theValue = gunRenameContorl.mBulletMaxNum;
+            theValue = weaponGun.mBulletMaxNum;
             level = gun.GunLevel[index];
             if (level > 0)
             {
                 for (int i = 0; i < level; i++)
                 {
-                    if (gunRenameContorl.IndexOfLevelUp[i] == 1)
-                        theValue = (int)(theValue + gunRenameContorl.ValueOfLevelUp[i]);
+                    if (weaponGun.IndexOfLevelUp[i] == 1)
+                        theValue = (int)(theValue + weaponGun.ValueOfLevelUp[i]);
                 }
             }
             
         }
         else
         {
-            WeaponGunsMax gunMaxContorl = child.GetComponent<WeaponGunsMax>();
-            theValue = gunMaxContorl.mBulletMaxNum;
+            WeaponGunsMax weaponGunMax = child.GetComponent<WeaponGunsMax>();
+            theValue = weaponGunMax.mBulletMaxNum;
             level = gun.GunLevel[index];
             if (level > 0)
             {
                 for (int i = 0; i < level; i++)
                 {
-                    if (gunMaxContorl.IndexOfLevelUp[i] == 1)
-                        theValue = (int)(theValue + gunMaxContorl.ValueOfLevelUp[i]);
+                    if (weaponGunMax.IndexOfLevelUp[i] == 1)
+                        theValue = (int)(theValue + weaponGunMax.ValueOfLevelUp[i]);
                 }
             }
         }

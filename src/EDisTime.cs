@@ -18,13 +18,13 @@ public class EDisTime : MonoBehaviour
 	{
 		int index = detail.index;
 		GameObject child = gun.Guns[index].transform.Find("WeaponSlot").gameObject;
-        WeaponGuns gunRenameContorl = child.GetComponent<WeaponGuns>();
-		UILabel gunBulletNum = gameObject.GetComponent<UILabel>();
+        WeaponGuns weaponGun = child.GetComponent<WeaponGuns>();
+		UILabel label = gameObject.GetComponent<UILabel>();
 		float theValue = 0;
 		int level = 0;
-        if (gunRenameContorl)
+        if (weaponGun)
         {
-            theValue = gunRenameContorl.mWeaponTime;
+            theValue = weaponGun.mWeaponTime;
             level = gun.GunLevel[index];
             if (level > 0)
             {
@@ -32,25 +32,25 @@ public class EDisTime : MonoBehaviour
                 {
                     // Type 2 steps subtract from the weapon time, so upgrades lower the shown
                     // value.
-                    if (gunRenameContorl.IndexOfLevelUp[i] == 2)
-                        theValue -= (float)(gunRenameContorl.ValueOfLevelUp[i]);
+                    if (weaponGun.IndexOfLevelUp[i] == 2)
+                        theValue -= (float)(weaponGun.ValueOfLevelUp[i]);
                 }
             }
         }
         else
         {
-            WeaponGunsMax gunMaxContorl = child.GetComponent<WeaponGunsMax>();
-            theValue = gunMaxContorl.mWeaponTime;
+            WeaponGunsMax weaponGunMax = child.GetComponent<WeaponGunsMax>();
+            theValue = weaponGunMax.mWeaponTime;
             level = gun.GunLevel[index];
             if (level > 0)
             {
                 for (int i = 0; i < level; i++)
                 {
-                    if (gunMaxContorl.IndexOfLevelUp[i] == 2)
-                        theValue -= (float)(gunMaxContorl.ValueOfLevelUp[i]);
+                    if (weaponGunMax.IndexOfLevelUp[i] == 2)
+                        theValue -= (float)(weaponGunMax.ValueOfLevelUp[i]);
                 }
             }
         }
-		gunBulletNum.text = theValue+"";
+		label.text = theValue+"";
 	}
 }

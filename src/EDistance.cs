@@ -18,13 +18,13 @@ public class EDistance : MonoBehaviour
 	{
 		int index = detail.index;
 		GameObject child = gun.Guns[index].transform.Find("WeaponSlot").gameObject;
-        WeaponGuns gunRenameContorl = child.GetComponent<WeaponGuns>();
-		UILabel gunBulletNum = gameObject.GetComponent<UILabel>();
+        WeaponGuns weaponGun = child.GetComponent<WeaponGuns>();
+		UILabel label = gameObject.GetComponent<UILabel>();
 		float theValue = 0;
 		int level = 0;
-        if (gunRenameContorl)
+        if (weaponGun)
         {
-            theValue = gunRenameContorl.mWeaponDistance;
+            theValue = weaponGun.mWeaponDistance;
             level = gun.GunLevel[index];
             if (level > 0)
             {
@@ -32,32 +32,32 @@ public class EDistance : MonoBehaviour
                 {
                     // Type 3 steps add range, and the sum becomes a word: 3 or less is near, 3 to
                     // 5 is mid, 5 to 7 is far, and above 7 is very far.
-                    if (gunRenameContorl.IndexOfLevelUp[i] == 3)
-                        theValue += (float)(gunRenameContorl.ValueOfLevelUp[i]);
+                    if (weaponGun.IndexOfLevelUp[i] == 3)
+                        theValue += (float)(weaponGun.ValueOfLevelUp[i]);
                 }
             }
         }
         else
         {
-            WeaponGunsMax gunMaxContorl = child.GetComponent<WeaponGunsMax>();
-            theValue = gunMaxContorl.mWeaponDistance;
+            WeaponGunsMax weaponGunMax = child.GetComponent<WeaponGunsMax>();
+            theValue = weaponGunMax.mWeaponDistance;
             level = gun.GunLevel[index];
             if (level > 0)
             {
                 for (int i = 0; i < level; i++)
                 {
-                    if (gunMaxContorl.IndexOfLevelUp[i] == 3)
-                        theValue += (float)(gunMaxContorl.ValueOfLevelUp[i]);
+                    if (weaponGunMax.IndexOfLevelUp[i] == 3)
+                        theValue += (float)(weaponGunMax.ValueOfLevelUp[i]);
                 }
             }
         }
 		if(theValue <= 3)
-			gunBulletNum.text = "近";
+			label.text = "近";
 		else if(theValue > 3 && theValue <= 5)
-			gunBulletNum.text = "中";
+			label.text = "中";
 		else if(theValue > 5 && theValue <= 7)
-			gunBulletNum.text = "远";
+			label.text = "远";
 		else if(theValue > 7)
-			gunBulletNum.text = "很远";
+			label.text = "很远";
 	}
 }

@@ -18,38 +18,38 @@ public class EFireForce : MonoBehaviour
 	{
 		int index = detail.index;
 		GameObject child = gun.Guns[index].transform.Find("WeaponSlot").gameObject;
-        WeaponGuns gunRenameContorl = child.GetComponent<WeaponGuns>();
-		UILabel gunBulletNum = gameObject.GetComponent<UILabel>();
+        WeaponGuns weaponGun = child.GetComponent<WeaponGuns>();
+		UILabel label = gameObject.GetComponent<UILabel>();
 		float theValue = 0;
 		int level = 0;
-        if (gunRenameContorl)
+        if (weaponGun)
         {
-            theValue = gunRenameContorl.mDamagePerSecond;
+            theValue = weaponGun.mDamagePerSecond;
             level = gun.GunLevel[index];
             if (level > 0)
             {
                 for (int i = 0; i < level; i++)
                 {
                     // Type 0 steps add to damage per second.
-                    if (gunRenameContorl.IndexOfLevelUp[i] == 0)
-                        theValue += (float)(gunRenameContorl.ValueOfLevelUp[i]);
+                    if (weaponGun.IndexOfLevelUp[i] == 0)
+                        theValue += (float)(weaponGun.ValueOfLevelUp[i]);
                 }
             }
         }
         else
         {
-            WeaponGunsMax gunMaxContorl = child.GetComponent<WeaponGunsMax>();
-            theValue = gunMaxContorl.mDamagePerSecond;
+            WeaponGunsMax weaponGunMax = child.GetComponent<WeaponGunsMax>();
+            theValue = weaponGunMax.mDamagePerSecond;
             level = gun.GunLevel[index];
             if (level > 0)
             {
                 for (int i = 0; i < level; i++)
                 {
-                    if (gunMaxContorl.IndexOfLevelUp[i] == 0)
-                        theValue += (float)(gunMaxContorl.ValueOfLevelUp[i]);
+                    if (weaponGunMax.IndexOfLevelUp[i] == 0)
+                        theValue += (float)(weaponGunMax.ValueOfLevelUp[i]);
                 }
             }
         }
-		gunBulletNum.text = theValue+"";
+		label.text = theValue+"";
 	}
 }

@@ -19,8 +19,8 @@ public class ELevel : MonoBehaviour
 		int index = detail.index;
 		// GunLevel starts at 0, so one is added for display.
 		int Level = (gun.GunLevel[index])+1;
-		UILabel gunBulletNum = gameObject.GetComponent<UILabel>();
+		UILabel label = gameObject.GetComponent<UILabel>();
 
-		gunBulletNum.text = Level+"";
+		label.text = Level+"";
 	}
 }

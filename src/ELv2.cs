@@ -18,27 +18,27 @@ public class ELv2 : MonoBehaviour
 	{
 		int index = detail.index;
 		GameObject child = gun.Guns[index].transform.Find("WeaponSlot").gameObject;
-        WeaponGuns gunRenameContorl = child.GetComponent<WeaponGuns>();
-		UILabel gunBulletNum = gameObject.GetComponent<UILabel>();
-        if (gunRenameContorl)
+        WeaponGuns weaponGun = child.GetComponent<WeaponGuns>();
+		UILabel label = gameObject.GetComponent<UILabel>();
+        if (weaponGun)
         {
-            gunBulletNum.text = gunRenameContorl.LvIntroduce[0];
+            label.text = weaponGun.LvIntroduce[0];
             int i = gun.GunLevel[index];
             // The level 1 description is green when it is the current tier and white once passed.
             if (i == 0)
-                gunBulletNum.color = Color.green;
+                label.color = Color.green;
             else if (i > 0)
-                gunBulletNum.color = Color.white;
+                label.color = Color.white;
         }
         else
         {
-            WeaponGunsMax gunMaxContorl = child.GetComponent<WeaponGunsMax>();
-            gunBulletNum.text = gunMaxContorl.LvIntroduce[0];
+            WeaponGunsMax weaponGunMax = child.GetComponent<WeaponGunsMax>();
+            label.text = weaponGunMax.LvIntroduce[0];
             int i = gun.GunLevel[index];
             if (i == 0)
-                gunBulletNum.color = Color.green;
+                label.color = Color.green;
             else if (i > 0)
-                gunBulletNum.color = Color.white;
+                label.color = Color.white;
         }
 
 	}

@@ -18,32 +18,32 @@ public class ELv3 : MonoBehaviour
 	{
 		int index = detail.index;
 		GameObject child = gun.Guns[index].transform.Find("WeaponSlot").gameObject;
-        WeaponGuns gunRenameContorl = child.GetComponent<WeaponGuns>();
-		UILabel gunBulletNum = gameObject.GetComponent<UILabel>();
-        if (gunRenameContorl)
+        WeaponGuns weaponGun = child.GetComponent<WeaponGuns>();
+		UILabel label = gameObject.GetComponent<UILabel>();
+        if (weaponGun)
         {
-            gunBulletNum.text = gunRenameContorl.LvIntroduce[1];
+            label.text = weaponGun.LvIntroduce[1];
             int i = gun.GunLevel[index];
             // The level 2 description is gray until reached, green when current and white once
             // passed.
             if(i == 1)
-                gunBulletNum.color = Color.green;
+                label.color = Color.green;
             else if(i < 1)
-                gunBulletNum.color = Color.gray;
+                label.color = Color.gray;
             else if(i > 1)
-                gunBulletNum.color = Color.white;
+                label.color = Color.white;
         }
         else
         {
-            WeaponGunsMax gunMaxContorl = child.GetComponent<WeaponGunsMax>();
-            gunBulletNum.text = gunMaxContorl.LvIntroduce[1];
+            WeaponGunsMax weaponGunMax = child.GetComponent<WeaponGunsMax>();
+            label.text = weaponGunMax.LvIntroduce[1];
             int i = gun.GunLevel[index];
             if (i == 1)
-                gunBulletNum.color = Color.green;
+                label.color = Color.green;
             else if (i < 1)
-                gunBulletNum.color = Color.gray;
+                label.color = Color.gray;
             else if (i > 1)
-                gunBulletNum.color = Color.white;
+                label.color = Color.white;
         }
     
     }

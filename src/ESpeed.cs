@@ -17,12 +17,12 @@ public class ESpeed : MonoBehaviour {
 		var Gun = obj.GetComponent<WeaponGuns>();
 		var label = gameObject.GetComponent<UILabel>();
 		float value=0;
-		int tempi = 0;
+		int level = 0;
 		if(Gun){
 			value = Gun.mFrequency;
-			tempi = gun.GunLevel[index];
-			if(tempi>0){
-				for(var i=0;i<tempi;i++){
+			level = gun.GunLevel[index];
+			if(level>0){
+				for(var i=0;i<level;i++){
 					if(Gun.IndexOfLevelUp[i]==4)
 						value += Gun.ValueOfLevelUp[i];
 				}
@@ -30,9 +30,9 @@ public class ESpeed : MonoBehaviour {
 		}else{
 			var GunMax = obj.GetComponent<WeaponGunsMax>();
 			value = GunMax.mFrequency;
-			tempi = gun.GunLevel[index];
-			if(tempi>0){
-				for(var ii=0;ii<tempi;ii++){
+			level = gun.GunLevel[index];
+			if(level>0){
+				for(var ii=0;ii<level;ii++){
 					if(GunMax.IndexOfLevelUp[ii]==4)
 						value += GunMax.ValueOfLevelUp[ii];
 				}

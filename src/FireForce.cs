@@ -18,16 +18,16 @@ public class FireForce : MonoBehaviour {
 	public virtual void Update () {
 		int type = detail.index;
 		GameObject weapon = gun.Guns[type].transform.Find("WeaponSlot").gameObject;
-		WeaponGuns DofBuy = weapon.GetComponent<WeaponGuns>();
-		UILabel btn = this.gameObject.GetComponent<UILabel>();
+		WeaponGuns weaponGun = weapon.GetComponent<WeaponGuns>();
+		UILabel label = this.gameObject.GetComponent<UILabel>();
 		// WeaponGuns is checked first. Without it, WeaponGunsMax must be present or this line
 		// throws.
-		if(DofBuy){
-			btn.text=DofBuy.mDamagePerSecond.ToString();
+		if(weaponGun){
+			label.text=weaponGun.mDamagePerSecond.ToString();
 		}
 		else{			
-			WeaponGunsMax DofBuyMax = weapon.GetComponent<WeaponGunsMax>();
-			btn.text=DofBuyMax.mDamagePerSecond.ToString();
+			WeaponGunsMax weaponGunMax = weapon.GetComponent<WeaponGunsMax>();
+			label.text=weaponGunMax.mDamagePerSecond.ToString();
 		}	
 		
 	}

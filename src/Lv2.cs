@@ -19,15 +19,15 @@ public class Lv2 : MonoBehaviour {
 	public virtual void Update () {
 		int type = detail.index;
 		GameObject weapon = gun.Guns[type].transform.Find("WeaponSlot").gameObject;
-		WeaponGuns DofBuy = weapon.GetComponent<WeaponGuns>();
-		UILabel btn = this.gameObject.GetComponent<UILabel>();
+		WeaponGuns weaponGun = weapon.GetComponent<WeaponGuns>();
+		UILabel label = this.gameObject.GetComponent<UILabel>();
 		// WeaponGuns takes priority. Otherwise the WeaponGunsMax component supplies the text.
-		if(DofBuy){
-			btn.text=DofBuy.LvIntroduce[0];
+		if(weaponGun){
+			label.text=weaponGun.LvIntroduce[0];
 		}
 		else{			
-			WeaponGunsMax DofBuyMax = weapon.GetComponent<WeaponGunsMax>();
-			btn.text=DofBuyMax.LvIntroduce[0];
+			WeaponGunsMax weaponGunMax = weapon.GetComponent<WeaponGunsMax>();
+			label.text=weaponGunMax.LvIntroduce[0];
 		}	
 		
 	}

@@ -23,23 +23,23 @@ public class RMBForBuy : MonoBehaviour {
 	public virtual void Update () {
 		int type = detail.index;
 		GameObject weapon = gun.Guns[type].transform.Find("WeaponSlot").gameObject;
-		WeaponGuns RMBForBuy = weapon.GetComponent<WeaponGuns>();
+		WeaponGuns weaponGun = weapon.GetComponent<WeaponGuns>();
 		UIButton btn = this.gameObject.GetComponent<UIButton>();
-		WeaponGunsMax RMBForBuyMax;
+		WeaponGunsMax weaponGunMax;
 		// Visible position and enabled state are restored each frame before the checks below
 		// reapply them.
 		transform.localPosition=new Vector3(-80,transform.localPosition.y,transform.localPosition.z);
 		btn.isEnabled=true;
-		if(RMBForBuy){
+		if(weaponGun){
 			// A real-money price of 0 both disables the button and moves it off-screen.
-			if(RMBForBuy.RMBForBuy==0){
+			if(weaponGun.RMBForBuy==0){
 				btn.isEnabled=false;
 				transform.localPosition=new Vector3(-8000,transform.localPosition.y,transform.localPosition.z);
 			}
 		}
 		else{			
-			RMBForBuyMax = weapon.GetComponent<WeaponGunsMax>();
-			if(RMBForBuyMax.RMBForBuy==0){
+			weaponGunMax = weapon.GetComponent<WeaponGunsMax>();
+			if(weaponGunMax.RMBForBuy==0){
 				btn.isEnabled=false;
 				transform.localPosition=new Vector3(-8000,transform.localPosition.y,transform.localPosition.z);
 			}

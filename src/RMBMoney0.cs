@@ -38,23 +38,23 @@ public class RMBMoney0 : MonoBehaviour {
 	public virtual void Update () {
 		int type = detail.index;
 		GameObject weapon = gun.Guns[type].transform.Find("WeaponSlot").gameObject;
-		WeaponGuns RMBForBuy = weapon.GetComponent<WeaponGuns>();
+		WeaponGuns weaponGun = weapon.GetComponent<WeaponGuns>();
 		int num = 0;
-		WeaponGunsMax RMBForBuyMax;
-		if(RMBForBuy){
-			num = (int)RMBForBuy.RMBForBuy;
+		WeaponGunsMax weaponGunMax;
+		if(weaponGun){
+			num = (int)weaponGun.RMBForBuy;
 		}
 		else{			
-			RMBForBuyMax = weapon.GetComponent<WeaponGunsMax>();
-			num = (int)RMBForBuyMax.RMBForBuy;
+			weaponGunMax = weapon.GetComponent<WeaponGunsMax>();
+			num = (int)weaponGunMax.RMBForBuy;
 		}
 		
-        int addnum;
+        int digit;
         // Units digit, for example 1234 gives 4.
-        addnum = (num % 10);
+        digit = (num % 10);
         // Atlas sprite i+1 shows digit i, so the atlas must list the digit sprites in order
         // starting at position 1.
-        Gold.spriteName = Gold.atlas.spriteList[addnum + 1].name;	
+        Gold.spriteName = Gold.atlas.spriteList[digit + 1].name;	
         int count = GetCount(num);
 		//取消位置偏移
         gameObject.transform.localPosition = new Vector3(-1, 0, 0);

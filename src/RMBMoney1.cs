@@ -37,22 +37,22 @@ public class RMBMoney1 : MonoBehaviour {
 	public virtual void Update () {
 		int type = detail.index;
 		GameObject weapon = gun.Guns[type].transform.Find("WeaponSlot").gameObject;
-		WeaponGuns RMBForBuy = weapon.GetComponent<WeaponGuns>();
+		WeaponGuns weaponGun = weapon.GetComponent<WeaponGuns>();
 		int num = 0;
-		WeaponGunsMax RMBForBuyMax;
-		if(RMBForBuy){
-			num = (int)RMBForBuy.RMBForBuy;
+		WeaponGunsMax weaponGunMax;
+		if(weaponGun){
+			num = (int)weaponGun.RMBForBuy;
 		}
 		else{			
-			RMBForBuyMax = weapon.GetComponent<WeaponGunsMax>();
-			num = (int)RMBForBuyMax.RMBForBuy;
+			weaponGunMax = weapon.GetComponent<WeaponGunsMax>();
+			num = (int)weaponGunMax.RMBForBuy;
 		}
 		
-        int addnum;
+        int digit;
         // Tens digit, for example 1234 gives 3.
-        addnum = (num / 10 % 10);
+        digit = (num / 10 % 10);
         //第二、三、四位换图
-        Gold.spriteName = Gold.atlas.spriteList[addnum + 1].name;	
+        Gold.spriteName = Gold.atlas.spriteList[digit + 1].name;	
         int count = GetCount(num);
 		// Shown at x -16 for prices of two or more digits. Otherwise it is parked at x -1000.
 		if(count > 1)

@@ -18,23 +18,23 @@ public class Speed : MonoBehaviour {
 	public virtual void Update () {
 		int type = detail.index;
 		GameObject weapon = gun.Guns[type].transform.Find("WeaponSlot").gameObject;
-		WeaponGuns DofBuy = weapon.GetComponent<WeaponGuns>();
-		UILabel btn = this.gameObject.GetComponent<UILabel>();
+		WeaponGuns weaponGun = weapon.GetComponent<WeaponGuns>();
+		UILabel label = this.gameObject.GetComponent<UILabel>();
 		float num = 0;
-		if(DofBuy){
-			num = DofBuy.mFrequency;
+		if(weaponGun){
+			num = weaponGun.mFrequency;
 		}
 		else{			
-			WeaponGunsMax DofBuyMax = weapon.GetComponent<WeaponGunsMax>();
-			num = DofBuyMax.mFrequency;
+			WeaponGunsMax weaponGunMax = weapon.GetComponent<WeaponGunsMax>();
+			num = weaponGunMax.mFrequency;
 		}
 		
 		// The bands are: up to 1, up to 2, up to 4, up to 6, and above 6. NaN matches none, so the
 		// label keeps its previous text.
-		if(num <= 1){btn.text="慢";}
-		else if(num>1 && num<=2){btn.text="中";}
-		else if(num>2 && num <=4){btn.text="快";}
-		else if(num>4 && num <=6){btn.text="很快";}
-		else if(num >6){btn.text="极快";}
+		if(num <= 1){label.text="慢";}
+		else if(num>1 && num<=2){label.text="中";}
+		else if(num>2 && num <=4){label.text="快";}
+		else if(num>4 && num <=6){label.text="很快";}
+		else if(num >6){label.text="极快";}
 	}
 }
