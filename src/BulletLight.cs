@@ -53,8 +53,6 @@ public class BulletLight : MonoBehaviour
 		float stopTime = Time.time + 0.1f;
 		while (Time.time < stopTime)
 		{
-			Vector3 poss = electricArc.transform.position;
-	
 			electricArc.SetPosition(0,parent.position);
  			electricArc.SetPosition(1, bullet.mLaserPoint);
 			// Random U offset on the shared material makes the beam flicker, and it changes every

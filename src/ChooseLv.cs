@@ -26,7 +26,7 @@ public class ChooseLv : MonoBehaviour
 		// slots 0 to 7 in this order.
 		if(!string.IsNullOrEmpty(GameCtrl.WitchLevel))
 		{
-			string tagLv = (string)GameCtrl.WitchLevel;
+			string tagLv = GameCtrl.WitchLevel;
 			if(tagLv == "Lv2_2a")
 				Real.list_DefaultIndex = 0;
 			else if(tagLv == "Lv2_2b")

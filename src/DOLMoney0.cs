@@ -40,7 +40,6 @@ public class DOLMoney0 : MonoBehaviour {
 		
 		int i = num%10;
 		Gold.spriteName = Gold.atlas.spriteList[i+1].name;
-		int count = GetCount(num);
 		gameObject.transform.localPosition = new Vector3(29,0,0);
 	}
 }

@@ -33,7 +33,7 @@ public class EDisTime : MonoBehaviour
                     // Type 2 steps subtract from the weapon time, so upgrades lower the shown
                     // value.
                     if (weaponGun.IndexOfLevelUp[i] == 2)
-                        theValue -= (float)(weaponGun.ValueOfLevelUp[i]);
+                        theValue -= weaponGun.ValueOfLevelUp[i];
                 }
             }
         }
@@ -47,7 +47,7 @@ public class EDisTime : MonoBehaviour
                 for (int i = 0; i < level; i++)
                 {
                     if (weaponGunMax.IndexOfLevelUp[i] == 2)
-                        theValue -= (float)(weaponGunMax.ValueOfLevelUp[i]);
+                        theValue -= weaponGunMax.ValueOfLevelUp[i];
                 }
             }
         }

@@ -33,7 +33,7 @@ public class EDistance : MonoBehaviour
                     // Type 3 steps add range, and the sum becomes a word: 3 or less is near, 3 to
                     // 5 is mid, 5 to 7 is far, and above 7 is very far.
                     if (weaponGun.IndexOfLevelUp[i] == 3)
-                        theValue += (float)(weaponGun.ValueOfLevelUp[i]);
+                        theValue += weaponGun.ValueOfLevelUp[i];
                 }
             }
         }
@@ -47,7 +47,7 @@ public class EDistance : MonoBehaviour
                 for (int i = 0; i < level; i++)
                 {
                     if (weaponGunMax.IndexOfLevelUp[i] == 3)
-                        theValue += (float)(weaponGunMax.ValueOfLevelUp[i]);
+                        theValue += weaponGunMax.ValueOfLevelUp[i];
                 }
             }
         }

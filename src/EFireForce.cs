@@ -32,7 +32,7 @@ public class EFireForce : MonoBehaviour
                 {
                     // Type 0 steps add to damage per second.
                     if (weaponGun.IndexOfLevelUp[i] == 0)
-                        theValue += (float)(weaponGun.ValueOfLevelUp[i]);
+                        theValue += weaponGun.ValueOfLevelUp[i];
                 }
             }
         }
@@ -46,7 +46,7 @@ public class EFireForce : MonoBehaviour
                 for (int i = 0; i < level; i++)
                 {
                     if (weaponGunMax.IndexOfLevelUp[i] == 0)
-                        theValue += (float)(weaponGunMax.ValueOfLevelUp[i]);
+                        theValue += weaponGunMax.ValueOfLevelUp[i];
                 }
             }
         }

@@ -410,7 +410,7 @@ public class GameInfo : MonoBehaviour
 			// Depth is zeroed so the point lies on the UI camera's plane.
 			v.z=0;
 			Vector3 v0=UICamera.currentCamera.ScreenToWorldPoint(v);
-			transform.position=new Vector3(v0.x,v0.y,v0.z);
+			transform.position=v0;
 			// The popup hides 1.5 seconds after the last SetPosition.
 			if (Time.time-time>1.5f)
 			{

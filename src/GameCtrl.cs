@@ -71,21 +71,17 @@ public class GameCtrl : MonoBehaviour
 			return false;
 		}	
 		LevelJudge = PlayerPrefsX.GetIntArray("LevelJudge");
-		bool[] gameLock = new bool[1];
-		gameLock = PlayerPrefsX.GetBoolArray("GameLock");
+		bool[] gameLock = PlayerPrefsX.GetBoolArray("GameLock");
 		GameLocked = gameLock[0];
 				
-		float[] health = new float[2];
-		health = PlayerPrefsX.GetFloatArray("Health");
+		float[] health = PlayerPrefsX.GetFloatArray("Health");
 		Health mainHealth = Player.GetComponent<Health>();
 		mainHealth.maxHealth = health[1];
-		int[] exp = new int[2];
-		exp = PlayerPrefsX.GetIntArray("MainExp");
+		int[] exp = PlayerPrefsX.GetIntArray("MainExp");
 		MainExp mainExp = Player.GetComponent<MainExp>();
 		mainExp.level = exp[0];
 		mainExp.ExpNow = exp[1];
-		int[] item = new int[4];
-		item = PlayerPrefsX.GetIntArray("MainItem");
+		int[] item = PlayerPrefsX.GetIntArray("MainItem");
 		MainItem mainItem = Player.GetComponent<MainItem>();
 		mainItem.TwentyPerHp = item[0];
 		mainItem.TwentyPerSpeed = item[1];
@@ -94,14 +90,12 @@ public class GameCtrl : MonoBehaviour
 		
 		MainGuns maingun = Player.GetComponent<MainGuns>();		
 		maingun.EquipGunsNum = PlayerPrefsX.GetIntArray("EquipGunsNum");
-		int[] usedGunNum = new int[1];
-		usedGunNum = PlayerPrefsX.GetIntArray("UsedGunNum");
+		int[] usedGunNum = PlayerPrefsX.GetIntArray("UsedGunNum");
 		maingun.UsedGunNum = usedGunNum[0];
 		maingun.HaveGuns = PlayerPrefsX.GetBoolArray("HaveGuns");
 		
 		GameCtrl.SignUp = PlayerPrefsX.GetBoolArray("SignUp");
-		int[] nowDate = new int[3];
-		nowDate = PlayerPrefsX.GetIntArray("NowDate");
+		int[] nowDate = PlayerPrefsX.GetIntArray("NowDate");
 		GameCtrl.Year = nowDate[0];
 		GameCtrl.Month = nowDate[1];
 		GameCtrl.Day = nowDate[2];

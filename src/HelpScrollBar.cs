@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Net.Mail;
 
 /// <summary>
 /// Maps the scroll bar value (0 to 1) onto a local Y between MinPosition and MaxPosition; e.g. Min

@@ -14,9 +14,6 @@ public class RMBForLevelUp : MonoBehaviour {
 	// Update is called once per frame
 	void  Update (){
 		var index = detail.index;
-		var obj = gun.Guns[index].transform.Find("WeaponSlot").gameObject;
-		var lvl = gun.GunLevel[index];
-		var Gun = obj.GetComponent<WeaponGuns>();
 		var btn = gameObject.GetComponent<UIButton>();
 		btn.isEnabled = true;
 		if(gun.GunLevel[index]>=3)
@@ -25,8 +22,6 @@ public class RMBForLevelUp : MonoBehaviour {
 	
 	void  OnClick (){
 		var index = detail.index;
-		var obj = gun.Guns[index].transform.Find("WeaponSlot").gameObject;
-		var lvl = gun.GunLevel[index];
 		if(gun.GunLevel[index]<3)
 		   gun.AddGunLevel(index);
 		if(gun.GunLevel[index]<3)

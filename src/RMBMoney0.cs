@@ -55,7 +55,6 @@ public class RMBMoney0 : MonoBehaviour {
         // Atlas sprite i+1 shows digit i, so the atlas must list the digit sprites in order
         // starting at position 1.
         Gold.spriteName = Gold.atlas.spriteList[digit + 1].name;	
-        int count = GetCount(num);
 		//取消位置偏移
         gameObject.transform.localPosition = new Vector3(-1, 0, 0);
 	}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Net.Mail;
 
 [System.Serializable]
 public class ReturnToLvChoose : MonoBehaviour

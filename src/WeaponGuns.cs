@@ -73,11 +73,10 @@ public class WeaponGuns : MonoBehaviour
 	/// </summary>
 	public virtual void UpLevel(int level)
 	{
-		bool boo = true;
 		GunLevel = level;
 		for (int i = 0;i <= GunLevel-1;i++)
 		{
-			if(ValueBoolean[i] == boo) continue;
+			if(ValueBoolean[i]) continue;
 			int k = IndexOfLevelUp[i];
 			// Upgrade kinds: 0 damage, 1 clip size (truncated to int), 2 reload time (floored at
 			// 0), 3 range, 4 fire rate.
@@ -95,7 +94,7 @@ public class WeaponGuns : MonoBehaviour
 				mWeaponDistance += ValueOfLevelUp[i];
 			else if(k == 4)
 				mFrequency += ValueOfLevelUp[i];
-			ValueBoolean[i] = boo;
+			ValueBoolean[i] = true;
 		}
 	}
 
@@ -206,9 +205,9 @@ public class WeaponGuns : MonoBehaviour
 			if (xf == Vector3.zero) 
 			{
 				Quaternion quat = new Quaternion(xf.x,xf.y,xf.z,1);
-				hitobj = (GameObject)Spawner.Spawn (mBulletPrefab, mBulletSpawn.position, quat * randomRotation);
+				hitobj = Spawner.Spawn (mBulletPrefab, mBulletSpawn.position, quat * randomRotation);
 			} else 
-				hitobj = (GameObject)Spawner.Spawn (mBulletPrefab, mBulletSpawn.position, mBulletSpawn.rotation * randomRotation);
+				hitobj = Spawner.Spawn (mBulletPrefab, mBulletSpawn.position, mBulletSpawn.rotation * randomRotation);
 			
 			LineRenderer lr = hitobj.GetComponent<LineRenderer>();
 			Bullet bullet = hitobj.GetComponent<Bullet>();

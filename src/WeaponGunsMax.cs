@@ -76,11 +76,10 @@ public class WeaponGunsMax : MonoBehaviour
 	/// </summary>
 	public virtual void UpLevel(int level)
 	{
-		bool boo = true;
 		GunLevel = level;
 		for (int i = 0;i <= GunLevel-1;i++)
 		{
-			if(ValueBoolean[i] == boo) continue;
+			if(ValueBoolean[i]) continue;
 			int k = IndexOfLevelUp[i];
 			if (k == 0)
 				mDamagePerSecond += ValueOfLevelUp[i];
@@ -96,7 +95,7 @@ public class WeaponGunsMax : MonoBehaviour
 				mWeaponDistance += ValueOfLevelUp[i];
 			else if(k == 4)
 				mFrequency += ValueOfLevelUp[i];
-			ValueBoolean[i] = boo;
+			ValueBoolean[i] = true;
 		}
 	}
 	
@@ -198,9 +197,9 @@ public class WeaponGunsMax : MonoBehaviour
 				if (xf == Vector3.zero) 
 				{
 					Quaternion quat = new Quaternion(xf.x,xf.y,xf.z,1);
-					hitobj = (GameObject)Spawner.Spawn (mBulletPrefab, mBulletSpawn.position, quat * randomRotation);
+					hitobj = Spawner.Spawn (mBulletPrefab, mBulletSpawn.position, quat * randomRotation);
 				} else 
-					hitobj = (GameObject)Spawner.Spawn (mBulletPrefab, mBulletSpawn.position, mBulletSpawn.rotation * randomRotation);
+					hitobj = Spawner.Spawn (mBulletPrefab, mBulletSpawn.position, mBulletSpawn.rotation * randomRotation);
 
 				Bullet bullet = hitobj.GetComponent<Bullet>();
 				if (bullet != null)
