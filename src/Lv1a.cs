@@ -3,7 +3,7 @@ using UnityEngine;
 using Object = UnityEngine.Object;
 
 /// <summary>
-/// Level 1 mission for buying and equipping the weapon at gun index 0x2d. It drives the guide
+/// Level 1 mission for buying and equipping the weapon at gun index 45. It drives the guide
 /// arrows and the store trigger, then removes itself.
 /// </summary>
 [Serializable]
@@ -61,7 +61,7 @@ public class Lv1a : MonoBehaviour
 		GameCtrl.Mission.color = Color.gray;
 		this.player = GameCtrl.Player;
 		this.gun = this.player.GetComponent<MainGuns>();
-		if (!this.gun.HaveGuns[0x2d])
+		if (!this.gun.HaveGuns[45])
 		{
 			this.HaveNewGuns = false;
 		}
@@ -79,7 +79,7 @@ public class Lv1a : MonoBehaviour
 	/// </summary>
 	public void Start()
 	{
-		if (this.gun.HaveGuns[0x2d])
+		if (this.gun.HaveGuns[45])
 		{
 			GameCtrl.Mission.color = Color.white;
 			GameCtrl.Mission.text = this.Intro2;
@@ -89,9 +89,8 @@ public class Lv1a : MonoBehaviour
 			Object.DestroyObject(this.Tips);
 			// Raising the box center to y = 2 moves the trigger off its original position, so
 			// walking through it no longer opens the store.
-			int num = 2;
 			Vector3 center = this.Box.center;
-			center.y = num;
+			center.y = 2;
 			this.Box.center = center;
 			this.DestroyAll();
 		}
@@ -123,9 +122,8 @@ public class Lv1a : MonoBehaviour
 		this.obj.animation.Play();
 		this.ArrowChangeLabel.text = "长按此处3秒可以打开枪械装备界面哦";
 		this.Invoke("DestroyAll", 7f);
-		int num = 2;
 		Vector3 center = this.Box.center;
-		center.y = num;
+		center.y = 2;
 		this.Box.center = center;
 	}
 
@@ -137,7 +135,7 @@ public class Lv1a : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (this.gun.HaveGuns[0x2d])
+		if (this.gun.HaveGuns[45])
 		{
 			Object.DestroyObject(this.Arrow1);
 			Object.DestroyObject(this.Arrow2);
@@ -191,7 +189,7 @@ public class Lv1a : MonoBehaviour
 		}
 		// Only the player opens the store, and only while the gun is not owned and the store is
 		// not already open.
-		if (!this.gun.HaveGuns[0x2d] && !GameCtrl.StoreUI.active)
+		if (!this.gun.HaveGuns[45] && !GameCtrl.StoreUI.active)
 		{
 			GameCtrl.StoreUI.SetActive(true);
 		}

@@ -63,9 +63,8 @@ public class Lv2b : MonoBehaviour
 			GameCtrl.Mission.color = Color.white;
 			GameCtrl.Mission.text = this.IntroComplete;
 			this.obj.animation.Play();
-			float num = 2.7f;
 			Vector3 center = this.Box.center;
-			center.y = num;
+			center.y = 2.7f;
 			this.Box.center = center;
 		}
 	}

@@ -39,7 +39,7 @@ public class Lv3c : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = false;
+		bool nestLeft = false;
 		if (!this.Complete1)
 		{
 			// Unity's bool conversion treats destroyed objects as false. An empty array therefore
@@ -48,21 +48,19 @@ public class Lv3c : MonoBehaviour
 			{
 				if (this.BugHome1[i])
 				{
-					flag = true;
+					nestLeft = true;
 					break;
 				}
 			}
-			if (!flag)
+			if (!nestLeft)
 			{
 				// Moving the box to center z = 0 with size z = 4 reshapes the trigger when group 1
 				// falls.
-				int num = 0;
 				Vector3 center = this.Box.center;
-				center.z = num;
+				center.z = 0;
 				this.Box.center = center;
-				int num3 = 4;
 				Vector3 size = this.Box.size;
-				size.z = num3;
+				size.z = 4;
 				this.Box.size = size;
 				this.Glow.OnSignal();
 				// The text depends on order: the first group down shows 1/2, and the second shows
@@ -80,18 +78,18 @@ public class Lv3c : MonoBehaviour
 				this.Complete1 = true;
 			}
 		}
-		flag = false;
+		nestLeft = false;
 		if (!this.Complete2)
 		{
 			for (int i = 0; i != this.BugHome2.Length; i++)
 			{
 				if (this.BugHome2[i])
 				{
-					flag = true;
+					nestLeft = true;
 					break;
 				}
 			}
-			if (!flag)
+			if (!nestLeft)
 			{
 				if (this.Complete1)
 				{

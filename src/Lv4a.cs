@@ -39,7 +39,7 @@ public class Lv4a : MonoBehaviour
 	{
 		this.Intro = "摧毁该区域所有防御塔( 未完成 )\n已摧毁防御塔数( 0 / 10 )";
 		this.IntroComplete = "摧毁该区域所有防御塔 ( 完成 )\n已摧毁防御塔数( 10 / 10 )";
-		this.Count = 0xa;
+		this.Count = 10;
 	}
 
 	public virtual void Start()
@@ -47,7 +47,7 @@ public class Lv4a : MonoBehaviour
 		// Requires at least 10 entries in QiangTa. Tower i starts its clip at i × 4.6 s, for
 		// example tower 3 at 13.8 s, so the towers are out of phase. Each tower is pushed into
 		// AiManager's enemy list.
-		for (int i = 0; i < 0xa; i++)
+		for (int i = 0; i < 10; i++)
 		{
 			this.QiangTa[i].animation["JiQiang1Action"].time = this.time;
 			this.time += 4.6f;
@@ -72,9 +72,9 @@ public class Lv4a : MonoBehaviour
 		GameCtrl.MainCamera.animation.Play();
 		GameCtrl.MainUI.SetActive(false);
 		// The player is kept alive at full health during the cutscene.
-		Health component = GameCtrl.Player.GetComponent<Health>();
-		component.dead = false;
-		component.health = component.maxHealth;
+		Health health = GameCtrl.Player.GetComponent<Health>();
+		health.dead = false;
+		health.health = health.maxHealth;
 		GameCtrl.UnLockGameYes = true;
 	}
 
@@ -91,9 +91,9 @@ public class Lv4a : MonoBehaviour
 			}
 			this.PlayerMove.enabled = true;
 			GameCtrl.MainUI.SetActive(true);
-			Health component = GameCtrl.Player.GetComponent<Health>();
-			component.dead = false;
-			component.health = component.maxHealth;
+			Health health = GameCtrl.Player.GetComponent<Health>();
+			health.dead = false;
+			health.health = health.maxHealth;
 			GameCtrl.UnLockGameYes = false;
 			GameCtrl.Mission.text = this.Intro;
 			GameCtrl.Mission.color = Color.gray;
@@ -112,18 +112,18 @@ public class Lv4a : MonoBehaviour
 		{
 			// The text uses the Count from the previous frame. Count is then recomputed from the
 			// null slots, for example 3 destroyed towers give Count = 7.
-			int num = 0xa - this.Count;
-			this.Intro = "摧毁该区域所有防御塔\n已摧毁防御塔数( " + num.ToString() + " / 10 )";
+			int destroyed = 10 - this.Count;
+			this.Intro = "摧毁该区域所有防御塔\n已摧毁防御塔数( " + destroyed.ToString() + " / 10 )";
 			GameCtrl.Mission.text = this.Intro;
-			int num2 = 0xa;
-			for (int i = 0; i < 0xa; i++)
+			int remaining = 10;
+			for (int i = 0; i < 10; i++)
 			{
 				if (this.QiangTa[i] == null)
 				{
-					num2--;
+					remaining--;
 				}
 			}
-			this.Count = num2;
+			this.Count = remaining;
 		}
 		// The end screen waits for the completion banner to finish.
 		if (this.Count == -1 && !this.obj.animation.isPlaying)

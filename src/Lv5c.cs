@@ -77,9 +77,8 @@ public class Lv5c : MonoBehaviour
 	/// </summary>
 	public virtual void OnSignal()
 	{
-		int num = 2;
 		Vector3 center = this.Box.center;
-		center.y = num;
+		center.y = 2;
 		this.Box.center = center;
 		GameCtrl.Mission.text = this.Intro1 + this.Intro2;
 		this.obj.animation.Play();

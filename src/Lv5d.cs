@@ -41,10 +41,10 @@ public class Lv5d : MonoBehaviour
 	{
 		// Reassigned every frame because the Health component may appear under EneObj later.
 		// Requires the dieSignals receiver list to have at least three entries.
-		Health componentInChildren = this.EneObj.GetComponentInChildren<Health>();
-		if (componentInChildren != null)
+		Health health = this.EneObj.GetComponentInChildren<Health>();
+		if (health != null)
 		{
-			componentInChildren.dieSignals.receivers[2].receiver = this.gameObject;
+			health.dieSignals.receivers[2].receiver = this.gameObject;
 		}
 	}
 
@@ -54,9 +54,8 @@ public class Lv5d : MonoBehaviour
 	/// </summary>
 	public virtual void OnSignal()
 	{
-		int num = 2;
 		Vector3 center = this.CtrlBox.center;
-		center.y = num;
+		center.y = 2;
 		this.CtrlBox.center = center;
 		GameCtrl.Mission.text = this.Intro1 + this.Intro2Complete;
 		this.obj.animation.Play();
