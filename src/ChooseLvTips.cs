@@ -13,10 +13,10 @@ public class ChooseLvTips : MonoBehaviour
 	
 	public virtual string ChooseTip()
 	{
-		int ot = Tips.Length;
+		int count = Tips.Length;
 		// The int form of Random.Range excludes the upper bound, so any entry of Tips can be
 		// picked; an empty Tips array throws here.
-		int it = Random.Range(0, ot);
-		return Tips[it];
+		int index = Random.Range(0, count);
+		return Tips[index];
 	}
 }

@@ -38,7 +38,7 @@ public class DOLBuyYes : MonoBehaviour {
 	}
 	
 	void  OnClick (){
-	    var flag = true;
+	    var bought = true;
 		if(Gun)
 		  if(Gun.DOLForBuy<=item.Money){
 			item.Money -= Gun.DOLForBuy;
@@ -50,7 +50,7 @@ public class DOLBuyYes : MonoBehaviour {
 			  }
 		    }
 		  }else
-			flag = false;
+			bought = false;
 		else
 		  if(GunMax.DOLForBuy<=item.Money){
 			item.Money -= GunMax.DOLForBuy;
@@ -62,10 +62,10 @@ public class DOLBuyYes : MonoBehaviour {
 			  }
 		    }
 		  }else
-			flag = false;
+			bought = false;
 		yesorno.SetActive(false);
 		detail.gameObject.SetActive(false);
-		if(!flag){
+		if(!bought){
 		  var obj = GameObject.Find("Camera/Anchor/Panel/GunType");
 		  var type = obj.GetComponent<TotalType>();
 		  type.SetType(7);

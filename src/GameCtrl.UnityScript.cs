@@ -176,7 +176,7 @@ public class EndUIStatistics : MonoBehaviour
 	/// Grades a ratio from 1 (best) to 5. For example, 0.95 gives 2 and 0.65 gives 5. A NaN ratio
 	/// fails every comparison and so gives 5.
 	/// </summary>
-	private int Return(float percent)
+	private int Grade(float percent)
 	{
 		// An infinite ratio, which comes from a positive count over a zero maximum, also lands
 		// here as grade 1.
@@ -201,46 +201,47 @@ public class EndUIStatistics : MonoBehaviour
 		MonsterLable.text=MonsterAmount.ToString();
 		float percent = 0;
 		percent = UnityBuiltins.parseFloat(MonsterAmount)/UnityBuiltins.parseFloat(MaxMonsterAmount);
-		int i=Return(percent);
-		if (i==1)
+		int monsterGrade=Grade(percent);
+		if (monsterGrade==1)
 			MonsterSprite.spriteName="end_S";
-		else if (i==2)
+		else if (monsterGrade==2)
 			MonsterSprite.spriteName="end_A";
-		else if (i==3)
+		else if (monsterGrade==3)
 			MonsterSprite.spriteName="end_B";
-		else if (i==4)
+		else if (monsterGrade==4)
 			MonsterSprite.spriteName="end_C";
-		else if (i==5)
+		else if (monsterGrade==5)
 			MonsterSprite.spriteName="end_D";
-		// Return is called again here with the same percent, so this adds the same value as i.
-		total+=Return(percent);
+		// Grade is called again here with the same percent, so this adds the same value as
+		// monsterGrade.
+		total+=Grade(percent);
 		
 		HurtDataLable.text=HurtData.ToString();
 		percent = UnityBuiltins.parseFloat(HurtData)/UnityBuiltins.parseFloat(MaxHurtData);
-		int i2=Return(percent);
+		int hurtGrade=Grade(percent);
 		// The damage ranking is inverted, so a lower ratio earns a better rank. Below 70% of
 		// MaxHurtData gives S and adds 1 to the total.
-		if (i2==5)
+		if (hurtGrade==5)
 		{
 			HurtDataSprite.spriteName="end_S";
 			total+=1;
 		}
-		else if (i2==4)
+		else if (hurtGrade==4)
 		{
 			HurtDataSprite.spriteName="end_A";
 			total+=2;
 		}
-		else if (i2==3)
+		else if (hurtGrade==3)
 		{
 			HurtDataSprite.spriteName="end_B";
 			total+=3;
 		}
-		else if (i2==2)
+		else if (hurtGrade==2)
 		{
 			HurtDataSprite.spriteName="end_C";
 			total+=4;
 		}
-		else if (i2==1)
+		else if (hurtGrade==1)
 		{
 			HurtDataSprite.spriteName="end_D";
 			total+=5;
@@ -248,45 +249,45 @@ public class EndUIStatistics : MonoBehaviour
 	
 		GetMoneyLable.text=GetMoney.ToString();
 		percent = UnityBuiltins.parseFloat(GetMoney)/UnityBuiltins.parseFloat(MaxGetMoney);
-		int i3=Return(percent);
-		if (i3==1)
+		int moneyGrade=Grade(percent);
+		if (moneyGrade==1)
 			GetMoneySprite.spriteName="end_S";
-		else if (i3==2)
+		else if (moneyGrade==2)
 			GetMoneySprite.spriteName="end_A";
-		else if (i3==3)
+		else if (moneyGrade==3)
 			GetMoneySprite.spriteName="end_B";
-		else if (i3==4)
+		else if (moneyGrade==4)
 			GetMoneySprite.spriteName="end_C";
-		else if (i3==5)
+		else if (moneyGrade==5)
 			GetMoneySprite.spriteName="end_D";
-		total+=Return(percent);
+		total+=Grade(percent);
 		
 		DestroyBoxLable.text=DestroyBox.ToString();
 		percent = UnityBuiltins.parseFloat(DestroyBox)/UnityBuiltins.parseFloat(MaxDestroyBox);
-		int i4=Return(percent);
-		// The crate branches add the same grade value that Return gives, so they behave like the
+		int boxGrade=Grade(percent);
+		// The crate branches add the same grade value that Grade gives, so they behave like the
 		// gold and kill rows.
-		if (i4==1)
+		if (boxGrade==1)
 		{
 			DestroyBoxSprite.spriteName="end_S";
 			total+=1;
 		}
-		else if (i4==2)
+		else if (boxGrade==2)
 		{
 			DestroyBoxSprite.spriteName="end_A";
 			total+=2;
 		}
-		else if (i4==3)
+		else if (boxGrade==3)
 		{
 			DestroyBoxSprite.spriteName="end_B";
 			total+=3;
 		}
-		else if (i4==4)
+		else if (boxGrade==4)
 		{
 			DestroyBoxSprite.spriteName="end_C";
 			total+=4;
 		}
-		else if(i4==5)
+		else if(boxGrade==5)
 		{
 			DestroyBoxSprite.spriteName="end_D";
 			total+=5;
@@ -295,19 +296,19 @@ public class EndUIStatistics : MonoBehaviour
 		// Elapsed time is measured from the truncated Time.time stored in Start. The sprite
 		// mapping and its share of the total are inverted, so a shorter run ranks better.
 		percent = UnityBuiltins.parseFloat(Time.time-CompleteTime)/UnityBuiltins.parseFloat(MaxCompleteTime);
-		int i5=Return(percent);
+		int timeGrade=Grade(percent);
 		// Below 70% of MaxCompleteTime shows S.
-		if (i5==5)
+		if (timeGrade==5)
 			CompleteTimeSprite.spriteName="end_S";
-		else if (i5==4)
+		else if (timeGrade==4)
 			CompleteTimeSprite.spriteName="end_A";
-		else if (i5==3)
+		else if (timeGrade==3)
 			CompleteTimeSprite.spriteName="end_B";
-		else if (i5==2)
+		else if (timeGrade==2)
 			CompleteTimeSprite.spriteName="end_C";
-		else if (i5==1)
+		else if (timeGrade==1)
 			CompleteTimeSprite.spriteName="end_D";
-		total+=6-i5;
+		total+=6-timeGrade;
 		// Each field is zero-padded to two digits. Values of 10 or more are printed in full.
 		int r_hour = (int)((Time.time-CompleteTime)/3600);
 		int r_min = (int)((Time.time-CompleteTime)/60)%60;

@@ -4,13 +4,13 @@ public class LOGO : MonoBehaviour
 {
 	public GameObject obj;
 	private UISprite sprite;
-	private bool v;
+	private bool fadingOut;
 	public AsyncOperation async;
 	// Use this for initialization
 	void Start () 
 	{
 		sprite = gameObject.GetComponent<UISprite>();
-		v = false;
+		fadingOut = false;
 		// The next scene loads in the background but is held back from activating while the logo
 		// plays.
 		async = Application.LoadLevelAsync("Lv0_0");
@@ -19,31 +19,31 @@ public class LOGO : MonoBehaviour
 
 	public virtual void BeginSub()
 	{
-		v = true;
+		fadingOut = true;
 	}
 	
 	// Update is called once per frame
 	void Update ()
 	{ 
 		// Fades in at one alpha unit per second, then snaps to fully opaque.
-		if((sprite.color.a < 1) && (!v))
+		if((sprite.color.a < 1) && (!fadingOut))
 		{
 			float nA = sprite.color.a + Time.deltaTime;
 			Color nC = sprite.color;
 			nC.a = nA;
 			sprite.color = nC;
 		}
-		else if(!v)
+		else if(!fadingOut)
 		{
-			// This is called on each frame until v is set, so several one-second BeginSub calls
-			// are queued; the first to fire starts the fade-out.
+			// This is called on each frame until fadingOut is set, so several one-second BeginSub
+			// calls are queued; the first to fire starts the fade-out.
 			Invoke("BeginSub",1);
 			int nA = 1;
 			Color nC = sprite.color;
 			nC.a = nA;
 			sprite.color = nC;
 		}
-		if(v)
+		if(fadingOut)
 		if((sprite.color.a > 0) )
 		{
 			float nA = sprite.color.a - (Time.deltaTime);

@@ -5,19 +5,19 @@ public class LOGO1 : MonoBehaviour
 	public Camera cam;
 	public GameObject lg;
 	private UISprite sprite;
-	private bool v;
-	private bool v1;
+	private bool fadingOut;
+	private bool fadeStarted;
 	// Use this for initialization
 	void Start () 
 	{
 		sprite = gameObject.GetComponent<UISprite>();
-		v = false;
-		v1 = false;
+		fadingOut = false;
+		fadeStarted = false;
 	}
 	
 	public virtual void BeginSub()
 	{
-		v = true;
+		fadingOut = true;
 	}
 	
 	// Update is called once per frame
@@ -25,14 +25,14 @@ public class LOGO1 : MonoBehaviour
 	{ 
 		// Fades in until alpha 0.9, then snaps to fully opaque and queues the fade-out one second
 		// later.
-		if((sprite.color.a < 0.9f) && (!v))
+		if((sprite.color.a < 0.9f) && (!fadingOut))
 		{
 			float nA = sprite.color.a + Time.deltaTime;
 			Color nC = sprite.color;
 			nC.a = nA;
 			sprite.color = nC;
 		}
-		else if(!v)
+		else if(!fadingOut)
 		{
 			Invoke("BeginSub",1);
 			int nA = 1;
@@ -40,10 +40,10 @@ public class LOGO1 : MonoBehaviour
 			nC.a = nA;
 			sprite.color = nC;
 		}
-		if(v)
+		if(fadingOut)
 		{
-			if(!v1)
-				v1 = true;
+			if(!fadeStarted)
+				fadeStarted = true;
 			if((sprite.color.a > 0) )
 			{
 				float nA = sprite.color.a - (Time.deltaTime);

@@ -39,22 +39,22 @@ public class LevelUpYes : MonoBehaviour {
 	}
 	
 	void  OnClick (){
-		var flag = true;
+		var levelledUp = true;
 		var lvl = gun.GunLevel[index];
 		if(Gun)
 		  if(Gun.DOLForLevelUp[lvl]<=item.Money){
 			item.Money -= Gun.DOLForLevelUp[lvl];
 			gun.AddGunLevel(index);
 		  }else
-			flag = false;
+			levelledUp = false;
 		else
 		  if(GunMax.DOLForLevelUp[lvl]<=item.Money){
 			item.Money -= GunMax.DOLForLevelUp[lvl];
 			gun.AddGunLevel(index);
 		  }else
-			flag = false;
+			levelledUp = false;
 		yesorno.SetActive(false);
-		if(!flag){
+		if(!levelledUp){
 		  GameCtrl.EquipUI.SetActive(false);
 		  GameCtrl.StoreUI.SetActive(true);
 		  var obj = GameObject.Find("Camera/Anchor/Panel/GunType");

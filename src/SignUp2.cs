@@ -22,20 +22,20 @@ public class SignUp2:MonoBehaviour{
 		int year=System.DateTime.Now.Year;
 		int month=System.DateTime.Now.Month;
 		int day=System.DateTime.Now.Day;
-		bool flag=false;
+		bool laterDay=false;
 		// Passes only on a later calendar date than the last sign-up, so one sign-up per day. If
 		// the clock is set back, every step stays locked until that date passes.
 		if(year>GameCtrl.Year)
-			flag=true;
+			laterDay=true;
 		else if(year==GameCtrl.Year)
 		{
 			if(month>GameCtrl.Month)
-				flag=true;
+				laterDay=true;
 			else if(month==GameCtrl.Month)
 			if(day>GameCtrl.Day)
-				flag=true;
+				laterDay=true;
 		}
-		if(!flag)return;
+		if(!laterDay)return;
 		GameCtrl.SignUp[1]=true;
 		GameObject Mc=GameCtrl.Player;
 		MainItem Mitem=Mc.GetComponent<MainItem>();

@@ -23,20 +23,20 @@ public class SignUp5:MonoBehaviour{
 		int year=System.DateTime.Now.Year;
 		int month=System.DateTime.Now.Month;
 		int day=System.DateTime.Now.Day;
-		bool flag=false;
+		bool laterDay=false;
 		// Passes only on a calendar date after the last sign-up, compared as year, then month,
 		// then day.
 		if(year>GameCtrl.Year)
-			flag=true;
+			laterDay=true;
 		else if(year==GameCtrl.Year)
 		{
 			if(month>GameCtrl.Month)
-				flag=true;
+				laterDay=true;
 			else if(month==GameCtrl.Month)
 			if(day>GameCtrl.Day)
-				flag=true;
+				laterDay=true;
 		}
-		if(!flag)return;
+		if(!laterDay)return;
 		GameCtrl.SignUp[4]=true;
 		GameObject Mc=GameCtrl.Player;
 		MainItem Mitem=Mc.GetComponent<MainItem>();

@@ -23,19 +23,19 @@ public class SignUp6:MonoBehaviour{
 		int year=System.DateTime.Now.Year;
 		int month=System.DateTime.Now.Month;
 		int day=System.DateTime.Now.Day;
-		bool flag=false;
+		bool laterDay=false;
 		// Passes only on a calendar date after the last sign-up.
 		if(year>GameCtrl.Year)
-			flag=true;
+			laterDay=true;
 		else if(year==GameCtrl.Year)
 		{
 			if(month>GameCtrl.Month)
-				flag=true;
+				laterDay=true;
 			else if(month==GameCtrl.Month)
 			if(day>GameCtrl.Day)
-				flag=true;
+				laterDay=true;
 		}
-		if(!flag)return;
+		if(!laterDay)return;
 		GameCtrl.SignUp[5]=true;
 		GameObject Mc=GameCtrl.Player;
 		MainItem Mitem=Mc.GetComponent<MainItem>();
