@@ -69,9 +69,9 @@ public class BulletStraightSingleLine : MonoBehaviour
 		Physics.Linecast(old, tr.position, out hit, ~mIgnoreLayers.value);
 		if (hit.transform)
 		{
-			Health player = hit.transform.GetComponent<Health>();
-			if (player)
-				player.OnDamage(mDamage, -dir);
+			Health target = hit.transform.GetComponent<Health>();
+			if (target)
+				target.OnDamage(mDamage, -dir);
 
 			if (mStopMoveTime > 0)
 			{

@@ -79,14 +79,14 @@ public class BulletStraightSinglePt : MonoBehaviour
 
 		if (hit.transform)
 		{
-			Health player = hit.transform.GetComponent<Health>();
-			if (player)
+			Health target = hit.transform.GetComponent<Health>();
+			if (target)
 			{
 				// Written before OnDamage, so the value is already on the target when the damage
 				// is applied.
 				if(mGoldPlus>0)
-					player.mGoldPlus = mGoldPlus;
-				player.OnDamage(mDamage, -dir);
+					target.mGoldPlus = mGoldPlus;
+				target.OnDamage(mDamage, -dir);
 
                     //吸血
                     if (mSuckHp > 0)

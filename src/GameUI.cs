@@ -158,16 +158,16 @@ public class EndUIStatistics : MonoBehaviour
 		DestroyBox=0;
 		// The start time is kept in seconds, truncated to int.
 		CompleteTime=(int)Time.time;
-		GameObject p = GameObject.FindWithTag("MainCamera");
-		p.transform.position=CameraTrans.position;
-		p.transform.rotation=CameraTrans.rotation;
-		GameObject q=GameCtrl.Player;
-		SpawnAtCheckpoint spawn=q.GetComponent<SpawnAtCheckpoint>();
+		GameObject mainCamera = GameObject.FindWithTag("MainCamera");
+		mainCamera.transform.position=CameraTrans.position;
+		mainCamera.transform.rotation=CameraTrans.rotation;
+		GameObject player=GameCtrl.Player;
+		SpawnAtCheckpoint spawn=player.GetComponent<SpawnAtCheckpoint>();
 		spawn.checkpoint=CheckPoint;
 		// The checkpoint must be assigned before OnSignal so that the player respawns at this
 		// scene's CheckPoint.
 		spawn.OnSignal();
-		PlayerMoveController mc=q.GetComponent<PlayerMoveController>();
+		PlayerMoveController mc=player.GetComponent<PlayerMoveController>();
 		// Start is called by hand so the move controller reinitialises after the respawn.
 		mc.Start();
 		

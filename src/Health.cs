@@ -25,8 +25,8 @@ public class Health : MonoBehaviour
     private GameObject Item;
     public int[] PerForBorn;
     public int Exp = 0;
-    private MainExp GetExp;
-    private MainGuns GetGunExp;
+    private MainExp playerExp;
+    private MainGuns playerGuns;
     
     public SignalSender damageSignals;
     
@@ -104,8 +104,8 @@ public class Health : MonoBehaviour
         // components here.
         if (this.gameObject != PlayerObj)
         {
-            GetExp = PlayerObj.GetComponent<MainExp>();
-            GetGunExp = PlayerObj.GetComponent<MainGuns>();
+            playerExp = PlayerObj.GetComponent<MainExp>();
+            playerGuns = PlayerObj.GetComponent<MainGuns>();
         }
 
         mGoldPlus = 0;
@@ -121,8 +121,8 @@ public class Health : MonoBehaviour
         if (amount <= 0) return;
 
         // Only objects on layer 9 give gun experience, one point per hit regardless of the amount.
-        if (GetGunExp && gameObject.layer == 9)
-            GetGunExp.AddExp(1);
+        if (playerGuns && gameObject.layer == 9)
+            playerGuns.AddExp(1);
 		
         health -= amount;
         
@@ -216,9 +216,9 @@ public class Health : MonoBehaviour
                 {
                     if (mGoldPlus > 0)
                     {
-                        GoldPlus GetGold = Item.GetComponent<GoldPlus>();
-                        if (GetGold)
-                            GetGold.Money = (int)(GetGold.Money + GetGold.Money * mGoldPlus);
+                        GoldPlus gold = Item.GetComponent<GoldPlus>();
+                        if (gold)
+                            gold.Money = (int)(gold.Money + gold.Money * mGoldPlus);
                     }
                     
                     Item.SetActive(true);
@@ -230,8 +230,8 @@ public class Health : MonoBehaviour
                     Item.transform.eulerAngles = euler;
                 }
                 
-                if (GetExp)
-                    GetExp.AddExp(Exp);
+                if (playerExp)
+                    playerExp.AddExp(Exp);
                 
                 // Boxes are not tagged Player, so they also count toward MonsterAmount.
                 if (gameObject.tag != "Player")
@@ -253,9 +253,9 @@ public class Health : MonoBehaviour
         if (GameCtrl.DiedUIObj)
             GameCtrl.DiedUIObj.SetActive(true);
         GameObject Player = GameCtrl.Player;
-        Health GetHealth = Player.GetComponent<Health>();
-        GetHealth.dead = false;
-        GetHealth.health = GetHealth.maxHealth;
+        Health playerHealth = Player.GetComponent<Health>();
+        playerHealth.dead = false;
+        playerHealth.health = playerHealth.maxHealth;
         GameCtrl.UnLockGameYes = true;
         AiSpawnerManager Ai = (AiSpawnerManager)FindObjectOfType(typeof(AiSpawnerManager));
         Ai.clear();

@@ -20,11 +20,11 @@ public class RegenerateSpeed : MonoBehaviour
 		GameObject gameObj = GameCtrl.Player;
 		if(gameObj == other.gameObject)
 		{
-			Regenerate10Seconds invincible = gameObj.GetComponent<Regenerate10Seconds>();
+			Regenerate10Seconds regenerate = gameObj.GetComponent<Regenerate10Seconds>();
 			GameObject gameInfoObj = GameObject.Find("GameInfo");
-			if(invincible && gameInfoObj)
+			if(regenerate && gameInfoObj)
 			{					
-				invincible.enabled = true;	
+				regenerate.enabled = true;	
 				GameInfo gameInfo = gameInfoObj.GetComponent<GameInfo>();
 				gameInfo.SetPosition(transform.position, "获得生命回复");
 				DestroyObject(gameObject);											

@@ -27,8 +27,8 @@ public class TransferGate : MonoBehaviour
 
 				// The destination gate is disarmed so the player arriving inside its trigger is
 				// not sent on again. Any collider leaving it re-arms it.
-				TransferGate thisGate = GateTransform[index].parent.GetComponent<TransferGate>();
-				thisGate.ActiveGate = false;
+				TransferGate destination = GateTransform[index].parent.GetComponent<TransferGate>();
+				destination.ActiveGate = false;
 			}
 		}
 	}

@@ -30,14 +30,14 @@ public class WeaponIndex : MonoBehaviour {
 		// Equip is shown only when index appears in one of the first three EquipGunsNum entries;
 		// otherwise it is hidden, so the marker follows slot changes every frame.
 		Already = transform.Find("Equip").gameObject;
-		bool tag = false;
+		bool equipped = false;
 		for (int i = 0; i < 3;i++)
 				if(gun.EquipGunsNum[i] == index)
 				{
-			tag = true;
+			equipped = true;
 			Already.SetActive(true);
 			break;
-				}if(!tag)
+				}if(!equipped)
 			Already.SetActive(false);
 	}
 	public void  OnClick (){
