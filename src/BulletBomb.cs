@@ -27,7 +27,7 @@ public class BulletBomb : MonoBehaviour
 	private Transform tr;
 	
 	private float distance = 0;
-	private float disoftime;
+	private float travelled;
 	
 	private bool isBomb = false;
 	
@@ -70,10 +70,10 @@ public class BulletBomb : MonoBehaviour
 			// mDownSpeed 1 gives 1 unit lower per second.
 			tr.position = new Vector3(tr.position.x, tr.position.y-Time.deltaTime*mDownSpeed, tr.position.z);
 			
-			if(disoftime < distance)
+			if(travelled < distance)
 			{
 				Vector3 distancePos = tr.position - tempPos;
-				disoftime += distancePos.magnitude;
+				travelled += distancePos.magnitude;
 			}
 			else
 			{
@@ -101,9 +101,9 @@ public class BulletBomb : MonoBehaviour
 		{
 			// Runs every frame after impact; the shell waits until something qualifying enters the
 			// radius.
-			Collider[] cardArr = Physics.OverlapSphere(tr.position, mRadius, ~mIgnoreLayers.value);
+			Collider[] colliders = Physics.OverlapSphere(tr.position, mRadius, ~mIgnoreLayers.value);
 			bool isRemoveObject = false;
-			foreach (Collider c in cardArr)
+			foreach (Collider c in colliders)
 			{
 				if(c.isTrigger || c.gameObject == GameCtrl.Player)
 				{

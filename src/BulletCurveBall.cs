@@ -26,7 +26,7 @@ public class BulletCurveBall : MonoBehaviour
 	private Transform tr;
 	
 	private float distance = 0;
-	private float disoftime;
+	private float travelled;
 	
 	//use this for initialization
 	public virtual void OnEnable()
@@ -59,10 +59,10 @@ public class BulletCurveBall : MonoBehaviour
 		tr.position += dir* mSpeed *Time.deltaTime;
 		tr.position = new Vector3(tr.position.x, tr.position.y-Time.deltaTime*mDownSpeed, tr.position.z);
 		
-		if(disoftime < distance)
+		if(travelled < distance)
 		{
 			Vector3 distancePos = tr.position - tempPos;
-			disoftime += distancePos.magnitude;
+			travelled += distancePos.magnitude;
 		}
 		else
 		{
@@ -92,9 +92,9 @@ public class BulletCurveBall : MonoBehaviour
 	/// </summary>
 	public virtual void Bomb(Vector3 point)
 	{
-		Collider[] cardArr = Physics.OverlapSphere(point, mRadius, ~mIgnoreLayers.value);
+		Collider[] colliders = Physics.OverlapSphere(point, mRadius, ~mIgnoreLayers.value);
 		
-		foreach (Collider c in cardArr)
+		foreach (Collider c in colliders)
 		{
 			if(c.isTrigger || c.gameObject == GameCtrl.Player)
 			{

@@ -22,7 +22,7 @@ public class BulletCustom : MonoBehaviour
 	private Transform tr;
 	
 	private float distance = 0;
-	private float disoftime;
+	private float travelled;
 	
 	//use this for initialization
 	public virtual void OnEnable()
@@ -55,10 +55,10 @@ public class BulletCustom : MonoBehaviour
 		tr.position += dir* mSpeed *Time.deltaTime;
 		
 		// Range running out counts as a miss.
-		if(disoftime < distance)
+		if(travelled < distance)
 		{
 			Vector3 distancePos = tr.position - tempPos;
-			disoftime += distancePos.magnitude;
+			travelled += distancePos.magnitude;
 		}
 		else
 		{

@@ -25,7 +25,7 @@ public class BulletSeekerBall : MonoBehaviour
 	private Transform tr;
 	
 	private float distance = 0;
-	private float disoftime;
+	private float travelled;
 	
 	private Transform SeekerTrans;
 	
@@ -53,9 +53,9 @@ public class BulletSeekerBall : MonoBehaviour
 	
 	public virtual void Bomb(Vector3 point)
 	{
-		Collider[] cardArr = Physics.OverlapSphere(point, mRadius, ~mIgnoreLayers.value);
+		Collider[] colliders = Physics.OverlapSphere(point, mRadius, ~mIgnoreLayers.value);
 		
-		foreach (Collider c in cardArr)
+		foreach (Collider c in colliders)
 		{
 			if(c.isTrigger || c.gameObject == GameCtrl.Player)
 			{
@@ -158,10 +158,10 @@ public class BulletSeekerBall : MonoBehaviour
 			// without Bomb.
 			tr.position += speedTemp;
 			
-			if(disoftime < distance)
+			if(travelled < distance)
 			{
 				Vector3 distancePos = tr.position - tempPos;
-				disoftime += distancePos.magnitude;
+				travelled += distancePos.magnitude;
 			}
 			else
 			{
@@ -173,10 +173,10 @@ public class BulletSeekerBall : MonoBehaviour
 		else
 		{tr.position += dir* mSpeed *Time.deltaTime;
 		
-		if(disoftime < distance)
+		if(travelled < distance)
 		{
 			Vector3 distancePos = tr.position - tempPos;
-			disoftime += distancePos.magnitude;
+			travelled += distancePos.magnitude;
 		}
 		else
 		{

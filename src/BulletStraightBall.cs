@@ -25,7 +25,7 @@ public class BulletStraightBall : MonoBehaviour
 	private Transform tr;
 	
 	private float distance = 0;
-	private float disoftime;
+	private float travelled;
 	
 	//use this for initialization
 	public virtual void OnEnable()
@@ -56,10 +56,10 @@ public class BulletStraightBall : MonoBehaviour
 		
 		tr.position += dir * mSpeed *Time.deltaTime;
 		
-		if(disoftime < distance)
+		if(travelled < distance)
 		{
 			Vector3 distancePos = tr.position - tempPos;
-			disoftime += distancePos.magnitude;
+			travelled += distancePos.magnitude;
 		}
 		else
 		{
@@ -88,9 +88,9 @@ public class BulletStraightBall : MonoBehaviour
 	/// </summary>
 	public virtual void Bomb(Vector3 point)
 	{
-		Collider[] cardArr = Physics.OverlapSphere(point, mRadius, ~mIgnoreLayers.value);
+		Collider[] colliders = Physics.OverlapSphere(point, mRadius, ~mIgnoreLayers.value);
 		
-		foreach (Collider c in cardArr)
+		foreach (Collider c in colliders)
 		{
 			if(c.isTrigger || c.gameObject == GameCtrl.Player)
 			{

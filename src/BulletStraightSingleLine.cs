@@ -24,7 +24,7 @@ public class BulletStraightSingleLine : MonoBehaviour
 	private float spawnTime;
 	private Transform tr;
 	private float distance;
-	private float disoftime;
+	private float travelled;
 
 	public virtual void OnEnable()
 	{
@@ -53,10 +53,10 @@ public class BulletStraightSingleLine : MonoBehaviour
 		if (Time.time > spawnTime + mLifeTime) Spawner.Destroy(gameObject);
 		Vector3 old = tr.position;
 		tr.position += dir * mSpeed * Time.deltaTime;
-		if (disoftime < distance)
+		if (travelled < distance)
 		{
 			Vector3 dis = tr.position - old;
-			disoftime += dis.magnitude;
+			travelled += dis.magnitude;
 		}
 		else
 		{

@@ -26,14 +26,14 @@ public class BulletStraightSinglePt : MonoBehaviour
 	private float	spawnTime;
 	private Transform tr;
 	private float	distance;
-	private float	disoftime;
+	private float	travelled;
 
 	public virtual void OnEnable()
 	{
 		tr = transform;
 		dir = transform.forward;
 		spawnTime = Time.time;
-		disoftime = 0;
+		travelled = 0;
 	}
 
 	public virtual void Start()
@@ -51,10 +51,10 @@ public class BulletStraightSinglePt : MonoBehaviour
 		if (Time.time > spawnTime + mLifeTime) Spawner.Destroy(gameObject);
 		Vector3 old = tr.position;
 		tr.position += dir * mSpeed * Time.deltaTime;
-		if(disoftime < distance)
+		if(travelled < distance)
 		{
 			Vector3 dis = tr.position - old;
-			disoftime += dis.magnitude;
+			travelled += dis.magnitude;
 		}
 		else
 		{

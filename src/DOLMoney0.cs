@@ -38,8 +38,8 @@ public class DOLMoney0 : MonoBehaviour {
 		  num = GunMax.DOLForBuy;
 		}
 		
-		int i = num%10;
-		Gold.spriteName = Gold.atlas.spriteList[i+1].name;
+		int digit = num%10;
+		Gold.spriteName = Gold.atlas.spriteList[digit+1].name;
 		gameObject.transform.localPosition = new Vector3(29,0,0);
 	}
 }

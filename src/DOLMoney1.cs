@@ -37,8 +37,8 @@ public class DOLMoney1 : MonoBehaviour {
 		  var GunMax = obj.GetComponent<WeaponGunsMax>();
 		  num = GunMax.DOLForBuy;
 		}
-		int i = num/10%10;
-		Gold.spriteName = Gold.atlas.spriteList[i+1].name;
+		int digit = num/10%10;
+		Gold.spriteName = Gold.atlas.spriteList[digit+1].name;
 		int count = GetCount(num);
 		if(count>1)
 		   gameObject.transform.localPosition = new Vector3(14,0,0);

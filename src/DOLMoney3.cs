@@ -37,8 +37,8 @@ public class DOLMoney3 : MonoBehaviour {
 		  var GunMax = obj.GetComponent<WeaponGunsMax>();
 		  num = GunMax.DOLForBuy;
 		}
-		int i = num/1000%10;
-		Gold.spriteName = Gold.atlas.spriteList[i+1].name;
+		int digit = num/1000%10;
+		Gold.spriteName = Gold.atlas.spriteList[digit+1].name;
 		int count = GetCount(num);
 		if(count>3)
 		   gameObject.transform.localPosition = new Vector3(-16,0,0);

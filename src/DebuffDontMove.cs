@@ -28,10 +28,10 @@ public class DebuffDontMove : MonoBehaviour
 	/// </summary>
 	void  OnEnable (){
 		if (Effect){
-			ParticleEmitter [] em = Effect.GetComponentsInChildren< ParticleEmitter > ();
-			foreach (ParticleEmitter ParticleEmitter1 in em)
+			ParticleEmitter [] emitters = Effect.GetComponentsInChildren< ParticleEmitter > ();
+			foreach (ParticleEmitter emitter in emitters)
 			{
-				ParticleEmitter1.emit = true ;
+				emitter.emit = true ;
 			}
 		}
 		time = Time.time ;
@@ -47,10 +47,10 @@ public class DebuffDontMove : MonoBehaviour
 	
 	void  OnDisable (){
 		if (Effect){
-			ParticleEmitter [] em = Effect.GetComponentsInChildren< ParticleEmitter > ();
-			foreach (ParticleEmitter ParticleEmitter1 in em)
+			ParticleEmitter [] emitters = Effect.GetComponentsInChildren< ParticleEmitter > ();
+			foreach (ParticleEmitter emitter in emitters)
 			{
-				ParticleEmitter1.emit = false;
+				emitter.emit = false;
 			}
 		}
 		// A slow that is still running keeps its share of the speed.

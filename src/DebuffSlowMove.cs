@@ -30,10 +30,10 @@ public class DebuffSlowMove : MonoBehaviour
 	/// </summary>
 	void  OnEnable (){
 		if (Effect){
-			ParticleEmitter [] em = Effect.GetComponentsInChildren< ParticleEmitter > ();
-			foreach (ParticleEmitter ParticleEmitter1 in em)
+			ParticleEmitter [] emitters = Effect.GetComponentsInChildren< ParticleEmitter > ();
+			foreach (ParticleEmitter emitter in emitters)
 			{
-				ParticleEmitter1.emit = true ;
+				emitter.emit = true ;
 			}
 		}
 		time = Time.time ;
@@ -53,10 +53,10 @@ public class DebuffSlowMove : MonoBehaviour
 	
 	void  OnDisable (){
 		if (Effect){
-			ParticleEmitter [] em = Effect.GetComponentsInChildren< ParticleEmitter > ();
-			foreach (ParticleEmitter ParticleEmitter1 in em)
+			ParticleEmitter [] emitters = Effect.GetComponentsInChildren< ParticleEmitter > ();
+			foreach (ParticleEmitter emitter in emitters)
 			{
-				ParticleEmitter1.emit = false ;
+				emitter.emit = false ;
 			}
 		}
 		DebuffDontMove stun = GetComponent<DebuffDontMove>();

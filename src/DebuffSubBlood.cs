@@ -22,20 +22,20 @@ public class DebuffSubBlood : MonoBehaviour
 		// Reset on every enable, so reapplying restarts the tick interval.
 		Timer = Time.time ;
 		if (Effect){
-			ParticleEmitter [] em = Effect.GetComponentsInChildren< ParticleEmitter > ();
-			foreach (ParticleEmitter ParticleEmitter1 in em)
+			ParticleEmitter [] emitters = Effect.GetComponentsInChildren< ParticleEmitter > ();
+			foreach (ParticleEmitter emitter in emitters)
 			{
-				ParticleEmitter1.emit = true ;
+				emitter.emit = true ;
 			}
 		}
 	}
 	
 	void  OnDisable (){
 		if (Effect){
-			ParticleEmitter [] em = Effect.GetComponentsInChildren< ParticleEmitter > ();
-			foreach (ParticleEmitter ParticleEmitter1 in em)
+			ParticleEmitter [] emitters = Effect.GetComponentsInChildren< ParticleEmitter > ();
+			foreach (ParticleEmitter emitter in emitters)
 			{
-				ParticleEmitter1.emit = false ;
+				emitter.emit = false ;
 			}
 		}
 	}

@@ -532,11 +532,11 @@ public class GameCtrl : MonoBehaviour
 		if(WeaponGun)
 		{
 			mainGun.HaveGuns[index] = true;	
-			for(int temp = 0; temp < 3; ++temp)
+			for(int slot = 0; slot < 3; ++slot)
 			{
-				if(mainGun.EquipGunsNum[temp] == -1)
+				if(mainGun.EquipGunsNum[slot] == -1)
 				{
-					mainGun.SetEZGun(temp, index);
+					mainGun.SetEZGun(slot, index);
 					break;
 				}
 			}
@@ -544,11 +544,11 @@ public class GameCtrl : MonoBehaviour
 		else
 		{
 			mainGun.HaveGuns[index] = true;
-			for(int temp2 = 0; temp2 < 3; ++temp2)
+			for(int slot = 0; slot < 3; ++slot)
 			{
-				if(mainGun.EquipGunsNum[temp2] == -1)
+				if(mainGun.EquipGunsNum[slot] == -1)
 				{
-					mainGun.SetEZGun(temp2, index);
+					mainGun.SetEZGun(slot, index);
 					break;
 				}
 			}

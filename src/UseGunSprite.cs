@@ -15,18 +15,18 @@ public class UseGunSprite: MonoBehaviour{
 	}
 	public void Update () {
 		// Reads the equipped-gun id for the slot in use. A value of -1 hides the sprite.
-		int getnew=gun.EquipGunsNum[gun.UsedGunNum];//check Equiped guns
-		if(getnew==-1){
+		int spritenum=gun.EquipGunsNum[gun.UsedGunNum];//check Equiped guns
+		if(spritenum==-1){
 			sprite.name=null;	
 			sprite.enabled=false;
 		}
 		else 
 		{
 		    sprite.enabled=true;
-			sprite.spriteName=sprite.atlas.spriteList[getnew].name;
+			sprite.spriteName=sprite.atlas.spriteList[spritenum].name;
 			// A 256-wide atlas entry is shown at half height, so wide and square icons keep their
 			// proportions.
-			if(sprite.atlas.spriteList[getnew].outer.width==256)
+			if(sprite.atlas.spriteList[spritenum].outer.width==256)
 				sprite.gameObject.transform.localScale=new Vector3(128,50,0);
 			else 
 				sprite.gameObject.transform.localScale=new Vector3(128,100,0);
