@@ -19,8 +19,6 @@ public class EZGun1Sprite:MonoBehaviour{
 	bool ButtonDown=false;
 	WeaponGuns weapon;
 	WeaponGunsMax weaponMax;
-	bool startdelay;
-	bool startdelay1;
 	public void Start () {
 		var player=GameCtrl.Player; 
 		gun=player.GetComponent<MainGuns>();
@@ -78,8 +76,8 @@ public class EZGun1Sprite:MonoBehaviour{
 					Touch touch=Input.GetTouch(i);
 					// Touch y counts up from the bottom, so it is flipped to match the top-down
 					// rect.
-					Vector2 touch1= new Vector2(touch.position.x, -touch.position.y + Screen.height);
-					if(rect.Contains(touch1)){
+					Vector2 touchPos= new Vector2(touch.position.x, -touch.position.y + Screen.height);
+					if(rect.Contains(touchPos)){
 						// Any touch inside the button selects this gun at once, long press or not.
 						gun.ChangeUseGun(0);
 						

@@ -19,7 +19,6 @@ public class EZGun2Sprite:MonoBehaviour{
 	bool ButtonDown=false;
 	WeaponGuns weapon;
 	WeaponGunsMax weaponMax;
-	float delayTime;
 	public void Start () {
 		var player=GameCtrl.Player; 
 		gun=player.GetComponent<MainGuns>();
@@ -61,8 +60,8 @@ public class EZGun2Sprite:MonoBehaviour{
 				for (int i= 0; i < tc; i++) {
 					Touch touch=Input.GetTouch(i);
 					// Flips touch y so it matches the top-down rect.
-					Vector2 touch1= new Vector2(touch.position.x, -touch.position.y + Screen.height);
-					if(rect.Contains(touch1)){
+					Vector2 touchPos= new Vector2(touch.position.x, -touch.position.y + Screen.height);
+					if(rect.Contains(touchPos)){
 						gun.ChangeUseGun(1);
 						if(!ButtonDown){
 							time=Time.time;

@@ -200,17 +200,17 @@ public class WeaponGuns : MonoBehaviour
 			}
 			MuzzleTime = Time.time;
 			Quaternion randomRotation = Quaternion.Euler(UnityEngine.Random.Range(-mConeAngel, mConeAngel), UnityEngine.Random.Range(-mConeAngel, mConeAngel), 0f);
-            Vector3 xf = AiSpawnerManager.ClosePosition - mBulletSpawn.position;
-			GameObject hitobj = null;
-			if (xf == Vector3.zero) 
+            Vector3 toEnemy = AiSpawnerManager.ClosePosition - mBulletSpawn.position;
+			GameObject bulletObj = null;
+			if (toEnemy == Vector3.zero) 
 			{
-				Quaternion quat = new Quaternion(xf.x,xf.y,xf.z,1);
-				hitobj = Spawner.Spawn (mBulletPrefab, mBulletSpawn.position, quat * randomRotation);
+				Quaternion quat = new Quaternion(toEnemy.x,toEnemy.y,toEnemy.z,1);
+				bulletObj = Spawner.Spawn (mBulletPrefab, mBulletSpawn.position, quat * randomRotation);
 			} else 
-				hitobj = Spawner.Spawn (mBulletPrefab, mBulletSpawn.position, mBulletSpawn.rotation * randomRotation);
+				bulletObj = Spawner.Spawn (mBulletPrefab, mBulletSpawn.position, mBulletSpawn.rotation * randomRotation);
 			
-			LineRenderer lr = hitobj.GetComponent<LineRenderer>();
-			Bullet bullet = hitobj.GetComponent<Bullet>();
+			LineRenderer lr = bulletObj.GetComponent<LineRenderer>();
+			Bullet bullet = bulletObj.GetComponent<Bullet>();
 			if (bullet != null)
 			{
 				bullet.mDamage = mDamagePerSecond;
@@ -219,7 +219,7 @@ public class WeaponGuns : MonoBehaviour
 				// Beam bullets are parented to the gun and given the laser point.
 				if (lr) 
 				{
-					hitobj.transform.parent = transform;
+					bulletObj.transform.parent = transform;
 					bullet.mLaserPoint = mLaserPoint;
 				}
 			}

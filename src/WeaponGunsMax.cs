@@ -192,16 +192,16 @@ public class WeaponGunsMax : MonoBehaviour
 			{
 				// Spread is drawn per pellet, up to mConeAngel degrees on two axes.
 				Quaternion randomRotation = Quaternion.Euler(UnityEngine.Random.Range(-mConeAngel, mConeAngel), UnityEngine.Random.Range(-mConeAngel, mConeAngel), 0f);
-                Vector3 xf = AiSpawnerManager.ClosePosition - mBulletSpawn.position;
-				GameObject hitobj = null;
-				if (xf == Vector3.zero) 
+                Vector3 toEnemy = AiSpawnerManager.ClosePosition - mBulletSpawn.position;
+				GameObject bulletObj = null;
+				if (toEnemy == Vector3.zero) 
 				{
-					Quaternion quat = new Quaternion(xf.x,xf.y,xf.z,1);
-					hitobj = Spawner.Spawn (mBulletPrefab, mBulletSpawn.position, quat * randomRotation);
+					Quaternion quat = new Quaternion(toEnemy.x,toEnemy.y,toEnemy.z,1);
+					bulletObj = Spawner.Spawn (mBulletPrefab, mBulletSpawn.position, quat * randomRotation);
 				} else 
-					hitobj = Spawner.Spawn (mBulletPrefab, mBulletSpawn.position, mBulletSpawn.rotation * randomRotation);
+					bulletObj = Spawner.Spawn (mBulletPrefab, mBulletSpawn.position, mBulletSpawn.rotation * randomRotation);
 
-				Bullet bullet = hitobj.GetComponent<Bullet>();
+				Bullet bullet = bulletObj.GetComponent<Bullet>();
 				if (bullet != null)
 				{
 					// Every pellet carries the full mDamagePerSecond, so a volley can deal the
