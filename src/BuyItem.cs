@@ -7,7 +7,7 @@ public class BuyItem : MonoBehaviour
 	public int Type;
 	public DOLBuyItem DolBuy;
 
-	string[] mType = new string[4];
+	string[] mPriceText = new string[4];
 	string mCanNotBuy = "金币数量不足！";
 	MainItem item;
 
@@ -16,10 +16,10 @@ public class BuyItem : MonoBehaviour
 	{
 		// Prices are written into the labels here and repeated as numbers in OnClick and
 		// DOLBuyItem; all three must stay in step.
-		mType[0] = "购买此道具需$: 300。";
-		mType[1] = "购买此道具需$: 2000。";
-		mType[2] = "购买此道具需$: 500。";
-		mType[3] = "购买此道具需$: 3000。";
+		mPriceText[0] = "购买此道具需$: 300。";
+		mPriceText[1] = "购买此道具需$: 2000。";
+		mPriceText[2] = "购买此道具需$: 500。";
+		mPriceText[3] = "购买此道具需$: 3000。";
         GameObject Tplayer = GameCtrl.Player;
         item = Tplayer.GetComponent<MainItem>();
 	}
@@ -40,30 +40,30 @@ public class BuyItem : MonoBehaviour
 		if(Type == 0)
 		{
 			if(item.Money >= 300)
-				DOLLabel.text = mType[Type];
+				DOLLabel.text = mPriceText[Type];
 			else
-				DOLLabel.text = mType[Type] + mCanNotBuy;
+				DOLLabel.text = mPriceText[Type] + mCanNotBuy;
 		}
 		else if(Type == 1)
 		{
 			if(item.Money >= 2000)
-				DOLLabel.text = mType[Type];
+				DOLLabel.text = mPriceText[Type];
 			else
-				DOLLabel.text = mType[Type] + mCanNotBuy;
+				DOLLabel.text = mPriceText[Type] + mCanNotBuy;
 		}
 		else if(Type == 2)
 		{
 			if(item.Money >= 500)
-				DOLLabel.text = mType[Type];
+				DOLLabel.text = mPriceText[Type];
 			else
-				DOLLabel.text = mType[Type] + mCanNotBuy;
+				DOLLabel.text = mPriceText[Type] + mCanNotBuy;
 		}
 		else if(Type == 3)
 		{
 			if(item.Money >= 3000)
-				DOLLabel.text = mType[Type];
+				DOLLabel.text = mPriceText[Type];
 			else
-				DOLLabel.text = mType[Type] + mCanNotBuy;
+				DOLLabel.text = mPriceText[Type] + mCanNotBuy;
 		}
 		if(!DOLYesOrNo.activeSelf)
 			DOLYesOrNo.SetActive(true);
